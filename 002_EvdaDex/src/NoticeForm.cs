@@ -29,6 +29,11 @@ namespace EvdaDex
         private bool m_bChkDevEnv;
         private bool m_bChkCalnoRixInstall;
 
+        public NoticeForm()
+        {
+            InitializeComponent();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {

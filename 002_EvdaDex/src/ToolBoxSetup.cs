@@ -294,13 +294,14 @@ namespace EvdaDex
 
         /// <summary>
         /// Registers this object as the COM message filter, so calls into the environment that are
-        /// refused while it is busy are retried by RetryRejectedCall. It runs before any task
-        /// touches the environment.
+        /// refused while it is busy are retried by RetryRejectedCall, then creates the environment of
+        /// version SetUpDevToolVer. It runs before any task touches the environment.
         /// </summary>
         public void Initialize()
         {
             IOleMessageFilter filter;
             CToolBoxSetup.CoRegisterMessageFilter(this, out filter);
+            DesignTimeEnvironment = (EnvDTE.DTE) Microsoft.VisualBasic.Interaction.CreateObject("VisualStudio.DTE." + m_iSetUpDevToolVer + ".0", "");
         }
 
         /// <summary>

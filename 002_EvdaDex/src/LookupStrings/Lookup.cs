@@ -1,0 +1,13 @@
+namespace LookupStrings
+{
+    /// <summary>
+    /// Accessor of the installer's hidden strings. They are not in the source, so no key has a text here.
+    /// </summary>
+    internal static class Lookup
+    {
+        internal static string x18ZyIKtY(int key)
+        {
+            return string.Empty;
+        }
+    }
+}
