@@ -220,6 +220,8 @@ namespace CalnoRix
   }
 }
 
+namespace DYjacxg6rXGHIjXg4M
+{
 [DebuggerNonUserCode]
 internal class EmbeddedDriverFiles
 {
@@ -270,4 +272,5 @@ internal class EmbeddedDriverFiles
       return (byte[]) EmbeddedDriverFiles.ResourceManager.GetObject(Licensing.MemoryPatcher.ReadEncryptedString(1280), EmbeddedDriverFiles.resourceCulture);
     }
   }
+}
 }
