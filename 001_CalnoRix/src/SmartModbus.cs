@@ -12,7 +12,7 @@ namespace CalnoRix
     public class SmartModbus : Component
     {
         #region write property
-        public SerialPortNo PortNo
+        public PortNumber PortNo
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { }

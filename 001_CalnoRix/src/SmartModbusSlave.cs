@@ -12,7 +12,7 @@ namespace CalnoRix
     {
         #region PROPERTY
         /// <summary> Property III PortNo :포트번호를 지정한다  </summary>
-        public PORTNUMBER PortNo
+        public PortNumber PortNo
         {
             // This only stores the port number. An already open port is not reopened.
             set
@@ -21,7 +21,7 @@ namespace CalnoRix
             }
         }
         /// <summary> Property III Buad_Rate :통신 속도를 지정한다  </summary>
-        public BUADRATE Buad_Rate
+        public BaudRate Buad_Rate
         {
             // Line settings go to ModbusSerialPort, while SendExceptionResponse writes to
             // m_plcPort.

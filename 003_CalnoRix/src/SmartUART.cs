@@ -91,9 +91,9 @@ namespace CalnoRix
 				}
 
 				m_Buad_Rate = value;
-				// The BaudRate name is looked up in BaudRates, whose underlying value is the
-				// numeric rate, so both enums must share member names.
-				m_SerialPort.BaudRate = (int)Enum.Parse(typeof(BaudRates), m_Buad_Rate.ToString(), false);
+				// The BaudRate name is looked up again in BaudRate, whose underlying value is the
+				// numeric rate.
+				m_SerialPort.BaudRate = (int)Enum.Parse(typeof(BaudRate), m_Buad_Rate.ToString(), false);
 
 				m_IsOpen = m_SerialPort.IsOpen;
 			}
@@ -289,7 +289,7 @@ namespace CalnoRix
 				case ErrorCheckKind.Sum_8Bit:
 					byte ssum8Tmp = 0;
 
-					int NoneFrameBytes = 0;
+					int NoneFrameBytes = 2;
 
 					switch(m_FrameSeparationType)
 					{
@@ -448,7 +448,7 @@ namespace CalnoRix
 			m_SerialPort.PortName = PortNo.ToString();
 			m_PortNo = PortNo;
 
-			m_SerialPort.BaudRate = (int)Enum.Parse(typeof(BaudRates), BaudRate.ToString(), false); ;
+			m_SerialPort.BaudRate = (int)Enum.Parse(typeof(BaudRate), BaudRate.ToString(), false); ;
 			m_Buad_Rate = BaudRate;
 
 			m_IsOpen = m_SerialPort.IsOpen;
@@ -486,7 +486,7 @@ namespace CalnoRix
 			m_SerialPort.PortName = PortNo.ToString();
 			m_PortNo = PortNo;
 
-			m_SerialPort.BaudRate = (int)Enum.Parse(typeof(BaudRates), BaudRate.ToString(), false);
+			m_SerialPort.BaudRate = (int)Enum.Parse(typeof(BaudRate), BaudRate.ToString(), false);
 			m_Buad_Rate = BaudRate;
 
 			m_IsOpen = m_SerialPort.IsOpen;

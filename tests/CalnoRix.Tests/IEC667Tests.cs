@@ -1,9 +1,11 @@
+extern alias IEC667;
+
 using System;
 using System.Threading;
-using CalnoRix;
+using IEC667::CalnoRix;
 using Xunit;
 
-namespace CalnoRix.Tests
+namespace Part005.Tests
 {
     /// <summary>Part 005 on the stand-in board: the platform check fails here, and each component goes on as its constructor decides.</summary>
     public class IEC667Tests
