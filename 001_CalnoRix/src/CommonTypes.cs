@@ -1,0 +1,57 @@
+namespace CalnoRix
+{
+    // Types of the design-time properties. Members are those the library itself refers to; a
+    // designer may still set any value of the type.
+
+    /// <summary>SmartButton.TextVAlign</summary>
+    public enum TextVAlignType { }
+    /// <summary>SmartButton.TextHAlign</summary>
+    public enum TextHAlignType { }
+    /// <summary>SmartButton.Mode</summary>
+    public enum ButtonMode { }
+    /// <summary>SmartButton.ButtonStatus</summary>
+    public enum ButtonStatusType
+    {
+        BUTTON_UP
+    }
+    /// <summary>SmartButton.SpecialFunction</summary>
+    public enum SpecialFunctionType { }
+    /// <summary>SmartRadioButton text alignment</summary>
+    public enum TextVAlignment { }
+
+    /// <summary>SmartPrint settings</summary>
+    public enum PrintQualityType { }
+    public enum PrintColorType { }
+    public enum PaperSizeType { }
+    public enum PaperDirectionType { }
+    public enum GradientFillMode { }
+
+    /// <summary>Button pressed in a SmartMessageBox dialog.</summary>
+    public enum CDialogResult
+    {
+        BUT1,
+        BUT2
+    }
+    /// <summary>SmartMessageBox.ThemeColor</summary>
+    public enum THEMECOLOR { }
+    /// <summary>SmartMessageBox icon</summary>
+    public enum CMsgBoxIcon { }
+
+    /// <summary>SmartModbus protocol</summary>
+    public enum ModbusProtocolType { }
+
+    /// <summary>SmartMonthCalendar settings</summary>
+    public enum DayOfWeekLanguage { }
+    public enum MarkerPositionType { }
+    public enum SelectionShape { }
+    /// <summary>SmartMonthCalendar.NowYearMonth</summary>
+    public struct MONTHYEAR { }
+    /// <summary>SmartMonthCalendar marker entry</summary>
+    public struct MARKERDAYINFOS { }
+
+    /// <summary>USB wireless LAN adapter (CWUSBIPSetting)</summary>
+    public enum bh
+    {
+        ADAPTER1
+    }
+}
