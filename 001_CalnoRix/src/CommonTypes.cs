@@ -54,4 +54,36 @@ namespace CalnoRix
     {
         ADAPTER1
     }
+
+    /// <summary>SmartForm settings</summary>
+    public enum LCDSizeType { }
+    public enum LCDDirectionType { }
+    public enum TouchMode { }
+    /// <summary>Cursor shown by the touch panel (SmartForm.MouseCursor)</summary>
+    public enum MouseCursor { }
+
+    /// <summary>Vertical text position in SmartLabel</summary>
+    public enum TextAlignVertical
+    {
+        Top,
+        Middle,
+        Bottom
+    }
+    /// <summary>Horizontal text position in SmartLabel</summary>
+    public enum TextAlignHorizontal
+    {
+        Left,
+        Center,
+        Right
+    }
+    /// <summary>Vertical text position beside SmartCheckBox's check</summary>
+    public enum TextAlignBaseLine
+    {
+        Top,
+        Middle,
+        Bottom
+    }
+
+    /// <summary>SmartComboBox.BorderStyle</summary>
+    public enum BorderStyleType { }
 }

@@ -8,7 +8,7 @@ using Microsoft.CompactFramework.Design;
 namespace CalnoRix
 {
     [DesktopCompatible(true)]
-    [ToolboxBitmap("typeof(SmartCheckBox)")]
+    [Microsoft.CompactFramework.Design.ToolboxBitmap("typeof(SmartCheckBox)")]
     public partial class SmartCheckBox : Control
     {
         /// <summary>
@@ -249,8 +249,9 @@ namespace CalnoRix
             {
                 innerCheck.OnClicked -= new EventHandler(InnerCheck_OnClicked);
                 // The check panel is unregistered from the parent's manager while panelID is still
-                // readable, before innerCheck is disposed. Parent must still be set here.
-                if (((IInnerForm)this.Parent).innerPanelManager != null &&
+                // readable, before innerCheck is disposed. Without a parent (a disposing parent
+                // detaches its children first) there is no manager to unregister from.
+                if (this.Parent is IInnerForm && ((IInnerForm)this.Parent).innerPanelManager != null &&
                     !((IInnerForm)this.Parent).innerPanelManager.IsDisposed)
                     ((IInnerForm)this.Parent).innerPanelManager.Delete(innerCheck.panelID);
                 innerCheck.Dispose();

@@ -9,7 +9,7 @@ using Microsoft.CompactFramework.Design;
 namespace CalnoRix
 {
     [DesktopCompatible(true)]
-    [ToolboxBitmap("typeof(SmartForm)")]
+    [Microsoft.CompactFramework.Design.ToolboxBitmap("typeof(SmartForm)")]
     public partial class SmartForm : PictureBox
     {
         /// <summary>

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using MultiTouch.Packets;
 
 namespace CalnoRix
 {
@@ -10,6 +12,36 @@ namespace CalnoRix
     {
         /// <summary>True while the panel is shown, so that its Smart controls draw.</summary>
         bool SmartPanelActived { get; }
+        /// <summary>The inner panels (such as a check box's check) registered on this panel.</summary>
+        InnerPanelManager innerPanelManager { get; }
+    }
+
+    /// <summary>
+    /// Inner panels drawn by Smart controls on their IInnerForm, by panel id.
+    /// </summary>
+    public class InnerPanelManager
+    {
+        private readonly Dictionary<int, Control> m_Panels = new Dictionary<int, Control>();
+        private int m_NextID = 1;
+
+        public bool IsDisposed { get; private set; }
+
+        public int Add(Control panel)
+        {
+            m_Panels.Add(m_NextID, panel);
+            return m_NextID++;
+        }
+
+        public void Delete(int panelID)
+        {
+            m_Panels.Remove(panelID);
+        }
+
+        public void Dispose()
+        {
+            m_Panels.Clear();
+            IsDisposed = true;
+        }
     }
 
     /// <summary>
@@ -17,6 +49,8 @@ namespace CalnoRix
     /// </summary>
     public class SmartInnerForm : Control, IInnerForm
     {
+        private readonly InnerPanelManager m_PanelManager = new InnerPanelManager();
+
         public Image BackImage
         {
             get { return BackgroundImage; }
@@ -26,6 +60,24 @@ namespace CalnoRix
         public bool SmartPanelActived
         {
             get { return Visible && IsHandleCreated; }
+        }
+
+        public InnerPanelManager innerPanelManager
+        {
+            get { return m_PanelManager; }
+        }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            if (commonIN.TouchPanelClient == null)
+                commonIN.TouchPanelClient = new TouchPanelClient();
+            base.OnHandleCreated(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing) m_PanelManager.Dispose();
         }
     }
 
@@ -36,6 +88,8 @@ namespace CalnoRix
     {
         public int GroupBorderSize { get; set; }
 
+        private readonly InnerPanelManager m_PanelManager = new InnerPanelManager();
+
         public Image BackImage
         {
             get { return BackgroundImage; }
@@ -45,6 +99,24 @@ namespace CalnoRix
         public bool SmartPanelActived
         {
             get { return Visible && IsHandleCreated; }
+        }
+
+        public InnerPanelManager innerPanelManager
+        {
+            get { return m_PanelManager; }
+        }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            if (commonIN.TouchPanelClient == null)
+                commonIN.TouchPanelClient = new TouchPanelClient();
+            base.OnHandleCreated(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing) m_PanelManager.Dispose();
         }
     }
 }

@@ -8,7 +8,7 @@ using Microsoft.CompactFramework.Design;
 namespace CalnoRix
 {
     [DesktopCompatible(true)]
-    [ToolboxBitmap("typeof(SmartLabel)")]
+    [Microsoft.CompactFramework.Design.ToolboxBitmap("typeof(SmartLabel)")]
     public partial class SmartLabel : Control
     {
         /// <summary>

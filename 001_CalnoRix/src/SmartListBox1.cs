@@ -84,7 +84,7 @@ namespace CalnoRix
         public Int32 ItemOffsetX { set { mItemOffsetX = value; } }
         public Int32 ItemOffsetY { set { mItemOffsetY = value; } }
 
-        public ad SeparationLineStyle { set { mSeparationLineStyle = value; } }
+        public SeparationLineStyle SeparationLineStyle { set { mSeparationLineStyle = value; } }
         public Color SelectFontColor { set { mSelectFontColor = value; } }
         public Color FontColor { set { mFontColor = value; } }
         public Color SelectColor { set { mSelectColor = value; } }
@@ -132,7 +132,7 @@ namespace CalnoRix
         {
             if (disposing == true)
             {
-                if (mX != null) mX.Dispose();
+                if (mx != null) mx.Dispose();
             }
             base.Dispose(disposing);
             base.Focus();

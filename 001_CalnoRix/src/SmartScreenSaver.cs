@@ -12,7 +12,7 @@ using System.IO;
 namespace CalnoRix
 {
     [DesktopCompatible(true)]
-    [ToolboxBitmap("typeof(SmartScreenSaver)")]
+    [Microsoft.CompactFramework.Design.ToolboxBitmap("typeof(SmartScreenSaver)")]
     public partial class SmartScreenSaver : System.ComponentModel.Component
     {
         ///스크린세이버 기능///////////////////////////////////////////////////////////////

@@ -220,7 +220,7 @@ namespace CalnoRix
         {
             if (disposing == true)
             {
-                if (mX != null) mX.Dispose();
+                if (mx != null) mx.Dispose();
             }
             base.Dispose(disposing);
             base.Focus();

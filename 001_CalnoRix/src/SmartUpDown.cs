@@ -8,7 +8,7 @@ using System.Drawing.Design;
 namespace CalnoRix
 {
     [DesktopCompatible(true)]
-    [ToolboxBitmap("typeof(SmartUpDown)")]
+    [Microsoft.CompactFramework.Design.ToolboxBitmap("typeof(SmartUpDown)")]
     public partial class SmartUpDown : UserControl
     {
         bool
