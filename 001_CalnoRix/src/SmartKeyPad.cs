@@ -118,6 +118,7 @@ namespace CalnoRix
             set
             {
                 this.m_PictureBox = value;
+                this.m_PictureBox.Resize += new System.EventHandler(OnBorderRect_Resize);
                 this.Location = m_PictureBox.Location;
                 this.BackColor = Color.Transparent;
 
@@ -388,6 +389,7 @@ namespace CalnoRix
 
             int mouseX = e.X;
             int mouseY = e.Y;
+            this.oNowTarget = null;
 
             //영역 가운데 클릭햇을 때
             foreach (object[] oKeyInfo in ListKeyInfo)
@@ -410,6 +412,9 @@ namespace CalnoRix
                 }
             }
 
+
+            if (this.oNowTarget != null && this.OnKeyButtonDown != null)
+                this.OnKeyButtonDown((int)oNowTarget[INDEXTypeKey] == (int)KEYVALUETYPE.INPUTKEY ? "INPUT_KEY" : "SERVICE_KEY", (int)oNowTarget[INDEXKeyValue], this);
 
             this.lastMouseX = mouseX;
             this.lastMouseY = mouseY;

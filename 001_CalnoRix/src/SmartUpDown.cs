@@ -275,7 +275,7 @@ namespace CalnoRix
             }
         }
 
-        public x ButTextVAlign
+        public TextVAlignType ButTextVAlign
         {
             set
             {
@@ -283,7 +283,7 @@ namespace CalnoRix
             }
         }
 
-        public y ButTextHAlign
+        public TextHAlignType ButTextHAlign
         {
             set
             {
@@ -383,7 +383,7 @@ namespace CalnoRix
             }
         }
 
-        public ab SpecialFunction
+        public SpecialFunctionType SpecialFunction
         {
             set
             {
