@@ -34,11 +34,11 @@ namespace CalnoRix
 
         /// <summary>
         /// Each instance starts its own polling thread, and the int argument is not used. The loop
-        /// below has no exit condition.
+        /// below has no exit condition; the thread is a background one, so it ends with the program.
         /// </summary>
         public CDisplay(int i)
         {
-            (new System.Threading.Thread(start_touchmouseevent)).Start();
+            (new System.Threading.Thread(start_touchmouseevent) { IsBackground = true }).Start();
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace CalnoRix
                         bf_dll.FPGA_L_WriteDWORD(0x40000130, 0x6);//X180(안돼)
                         bf_dll.FPGA_L_WriteDWORD(0x40000010, 0x6);
                         //setting
-
+                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)bf.Normal_MIRROR));//0x03
                         bf_dll.OAL_F_FPGA_OutputPortWrite((int)AddressList.ADDRESS_INFORMATION2, outdata[0], false);
 
                         break;

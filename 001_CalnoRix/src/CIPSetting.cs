@@ -8,7 +8,7 @@ namespace CalnoRix
     /// Write-only holder for the wired network address settings. Every property only stores its
     /// value, and no getter exposes it.
     /// </summary>
-    public  class CIPSetting
+    public partial class CIPSetting
     {
         /// <summary>
         /// Address fields start as empty strings rather than null, so a field that is never

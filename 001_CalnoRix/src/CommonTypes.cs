@@ -24,13 +24,21 @@ namespace CalnoRix
     public enum PrintColorType { }
     public enum PaperSizeType { }
     public enum PaperDirectionType { }
-    public enum GradientFillMode { }
+    /// <summary>Direction of a gradient fill (SmartPrint.GradientFill, SmartMessageBoxForm)</summary>
+    public enum GradientFillMode
+    {
+        aHorizontal,
+        Vertical,
+        cHorizontal,
+        eVertical
+    }
 
     /// <summary>Button pressed in a SmartMessageBox dialog.</summary>
     public enum CDialogResult
     {
         BUT1,
-        BUT2
+        BUT2,
+        BUT3
     }
     /// <summary>SmartMessageBox.ThemeColor</summary>
     public enum THEMECOLOR { }
@@ -86,4 +94,12 @@ namespace CalnoRix
 
     /// <summary>SmartComboBox.BorderStyle</summary>
     public enum BorderStyleType { }
+
+    /// <summary>Input panel keyboard layout (InputPanelCon.Current_KeyBoard)</summary>
+    public enum bg
+    {
+        Normal_KeayBoard,
+        NumPad_KeyBoard,
+        Handwriting_KeyBoard
+    }
 }

@@ -51,7 +51,7 @@ namespace CalnoRix
                 
                 // Only the three known layouts send a command, so other values have no effect.
                 if(value==bg.Normal_KeayBoard || value==bg.NumPad_KeyBoard || value==bg.Handwriting_KeyBoard)
-                    ((IHostSys)Runtime.HostingObject).SendCommand("?SETKBDLAYOUT" + g.ToByteArray().ToString()); //KeyBoard 상태를 설정함.
+                    ((IHostSys)Runtime.HostingObject).SendCommand("?SETKBDLAYOUT" + g.ToString()); //KeyBoard 상태를 설정함.
             }
         }
 

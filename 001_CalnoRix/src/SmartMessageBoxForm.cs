@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.WindowsCE.Forms;
 
 namespace CalnoRix
 {
@@ -52,7 +51,7 @@ namespace CalnoRix
         /// Packs a GradientFill request for the host API. Does nothing when not running on Windows
         /// CE.
         /// </summary>
-        protected void GradientFill(IntPtr hdc, int x, int y, int cx, int cy, Color StartColor, Color EndColor, bt type)
+        protected void GradientFill(IntPtr hdc, int x, int y, int cx, int cy, Color StartColor, Color EndColor, GradientFillMode type)
         {
             if (bf_dll.IsWince())
             {
@@ -98,13 +97,13 @@ namespace CalnoRix
                 //Step 29: strub_xyz 길이 1 --> \057\057Specifies the number of gradient rectangles or triangles in the gradient mesh.  
                 struct2.nMesh = 1; 
                 //Step 30: Direction --> \057\057Specifies the direction of the gradient. 
-                if (type == bt.aHorizontal)
+                if (type == GradientFillMode.aHorizontal)
                     struct2.ulMode = 0x00000000;
-                else if (type == bt.Vertical)
+                else if (type == GradientFillMode.Vertical)
                     struct2.ulMode = 0x00000001;
-                else if (type == bt.cHorizontal)
+                else if (type == GradientFillMode.cHorizontal)
                     struct2.ulMode = 0x00000100;
-                else if (type == bt.eVertical)
+                else if (type == GradientFillMode.eVertical)
                     struct2.ulMode = 0x00000101;
 
                 // Parameters are added with indices 0 to 3 in order, and each index fixes its
@@ -243,7 +242,7 @@ namespace CalnoRix
                         CColorConverter.DrawingColorToUintColor(Color.MediumPurple),
                         CDataValue2Marshal.DataAttr.Color, 3));
                     dv2m.DataMarshalList.Add(
-                      CDataValue2Marshal.DataAttrMarshal((int)bt.Vertical,
+                      CDataValue2Marshal.DataAttrMarshal((int)GradientFillMode.Vertical,
                                                          CDataValue2Marshal.DataAttr.BasicStruct, 4));
 
 
