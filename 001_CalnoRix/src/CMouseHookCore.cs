@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace CalnoRix
 {
@@ -19,18 +20,23 @@ namespace CalnoRix
         ///////////////////////////////////////////////////////////////////////////
         public CMouseHookCore()
         {
+            m_Filter = new MouseFilter(this);
         }
         ///////////////////////////////////////////////////////////////////////////
         public void Start()
         {
+            Application.AddMessageFilter(m_Filter);
         }
 
         public void Release()
         {
+            Stop();
+            OnMouseEvent = null;
         }
 
         public void Stop()
         {
+            Application.RemoveMessageFilter(m_Filter);
         }
         ///////////////////////////////////////////////////////////////////////////
     }

@@ -102,9 +102,12 @@ namespace CalnoRix
             set
             {
                 _ScreenSaverTimeoutSec = value;
-                // Clearing TimerSetThreadThread ends a running TimerThread. A timeout of 0
-                // disables the saver, because Start and MouseHooking then call Stop.
+                // Clearing TimerSetThreadThread ends a running TimerThread. The hook is set up and
+                // a non-zero timeout arms the idle timer. A timeout of 0 disables the saver,
+                // because Start and MouseHooking then call Stop.
                 TimerSetThreadThread = false;
+                MouseHooking();
+                if (value != 0) TimerThread_Start();
             }
         }
 
@@ -204,6 +207,7 @@ namespace CalnoRix
                 // Cleared before Start, which also clears it.
                 TimerSetThreadThread = false;
 
+                if (ONScreenSaverTimeOut != null) ONScreenSaverTimeOut(this, EventArgs.Empty);
                 Start();
 
                 break;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Drawing;
 using System.IO;
 using System.Threading;
@@ -57,6 +59,53 @@ namespace CalnoRix.Tests
             desktop.Invoke((Action)SmartSplash.Finished);
             for (int i = 0; i < 100 && desktop.Visible; i++) Thread.Sleep(20);
             Assert.False(desktop.Visible);
+        }
+
+        /// <summary>Posts a mouse message to the application's queue, as the window system does for input.</summary>
+        private static void PostMouse(Control window, int message)
+        {
+            Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            xplat.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                .Invoke(null, new object[] { window.Handle, Enum.ToObject(msg, message), IntPtr.Zero, IntPtr.Zero });
+        }
+
+        private static bool PumpUntil(Func<bool> condition, int milliseconds)
+        {
+            for (int waited = 0; waited < milliseconds && !condition(); waited += 20)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        [Fact]
+        public void ScreenSaverStartsAfterTheIdleTimeoutAndMouseInputEndsIt()
+        {
+            using (Form form = new Form())
+            using (SmartScreenSaver saver = new SmartScreenSaver())
+            {
+                form.Show();
+                int timeouts = 0;
+                saver.ONScreenSaverTimeOut += (s, e) => timeouts++;
+                saver.ScreensaverActionMode = bq.RUN;
+                saver.TextDraw_Message = "Touch the screen";
+                saver.TextDraw_FontColors = new List<Color> { Color.Yellow };
+                saver.ScreenSaverTimeoutSec = 1;
+                Assert.True(PumpUntil(() => saver.IsScreensaverState, 4000), "saver starts");
+                Assert.Equal(1, timeouts);
+                Assert.True(PumpUntil(() => CStruct_External.CStructflagScreenSaverAct, 2000), "saver shows");
+
+                PostMouse(form, 0x202);
+                Assert.True(PumpUntil(() => !saver.IsScreensaverState, 2000), "input ends it");
+                Assert.False(CStruct_External.CStructflagScreenSaverAct);
+
+                // Stopping re-arms the timer: idle again, the saver comes back.
+                Assert.True(PumpUntil(() => saver.IsScreensaverState, 4000), "re-armed");
+                saver.ScreenSaverTimeoutSec = 0;
+                Assert.False(saver.IsScreensaverState);
+            }
         }
     }
 }
