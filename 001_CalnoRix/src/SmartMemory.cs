@@ -10,24 +10,24 @@ namespace CalnoRix
     [Microsoft.CompactFramework.Design.ToolboxBitmapAttribute("typeof(SmartMemory)")]
     public partial class SmartMemory : System.ComponentModel.Component
     {
-        public ulong SD_Drive_FreeBytes { get; }
-        public ulong SD_Drive_UseBytes { get; }
-        public ulong FD_Drive_FreeBytes { get; }
-        public ulong FD_Drive_UseBytes { get; }
+        public ulong SD_Drive_FreeBytes { get; private set; }
+        public ulong SD_Drive_UseBytes { get; private set; }
+        public ulong FD_Drive_FreeBytes { get; private set; }
+        public ulong FD_Drive_UseBytes { get; private set; }
 
-        public uint ProgramMemorySize { get; }
-        public double ProgramMemoryPercent { get; }
-        public uint UseProgramMemorySize { get; }
-        public double UseProgramMemoryPercent { get; }
-        public uint FreeProgramMemorySize { get; }
-        public double FreeProgramMemoryPercent { get; }
+        public uint ProgramMemorySize { get; private set; }
+        public double ProgramMemoryPercent { get; private set; }
+        public uint UseProgramMemorySize { get; private set; }
+        public double UseProgramMemoryPercent { get; private set; }
+        public uint FreeProgramMemorySize { get; private set; }
+        public double FreeProgramMemoryPercent { get; private set; }
 
-        public uint StorageMemorySize { get; }
-        public double StorageMemoryPercent { get; }
-        public uint UseStorageMemorySize { get; }
-        public double UseStorageMemoryPercent { get; }
-        public uint FreeStorageMemorySize { get; }
-        public double FreeStorageMemoryPercent { get; }
+        public uint StorageMemorySize { get; private set; }
+        public double StorageMemoryPercent { get; private set; }
+        public uint UseStorageMemorySize { get; private set; }
+        public double UseStorageMemoryPercent { get; private set; }
+        public uint FreeStorageMemorySize { get; private set; }
+        public double FreeStorageMemoryPercent { get; private set; }
         public Form ParentWindow { set { mParentWindow = value; } }
 
 

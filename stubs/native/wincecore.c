@@ -1,7 +1,7 @@
 /* Stand-in for the Windows CE system library coredll.dll (mapped as "coredll.dll" by the parts' .dll.config
    files). Only the calls the components make beside the platform check, which uses the bare name "coredll"
    and gets no stand-in. State is kept in memory: the last requested power state, the cursors, the last power
-   policy notification. */
+   policy notification; the object store is the file system the program runs on. */
 #include <stdint.h>
 
 static uint32_t power_state_flags;
@@ -30,3 +30,16 @@ void *SetCursor(void *handle) { void *previous = current_cursor; current_cursor 
 /* Power (CPower): the last power policy notification. */
 static uint32_t power_policy_message, power_policy_data;
 void PowerPolicyNotify(uint32_t message, uint32_t data) { power_policy_message = message; power_policy_data = data; }
+
+/* Object store (SmartMemory): the size and free space of the file system the program runs on. */
+#include <sys/statvfs.h>
+typedef struct { uint32_t store_size, free_size; } store_information;
+int GetStoreInformation(store_information *info)
+{
+    struct statvfs fs;
+    if (statvfs("/", &fs) != 0) return 0;
+    unsigned long long size = (unsigned long long)fs.f_blocks * fs.f_frsize, free = (unsigned long long)fs.f_bavail * fs.f_frsize;
+    info->store_size = size > 0xffffffffULL ? 0xffffffffU : (uint32_t)size;
+    info->free_size = free > info->store_size ? info->store_size : (uint32_t)free;
+    return 1;
+}

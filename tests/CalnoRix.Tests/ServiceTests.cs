@@ -107,5 +107,47 @@ namespace CalnoRix.Tests
                 Assert.False(saver.IsScreensaverState);
             }
         }
+
+        [Fact]
+        public void MemoryFiguresTheAlarmAndExternalStorage()
+        {
+            using (Form window = new Form())
+            using (SmartMemory memory = new SmartMemory())
+            {
+                Assert.True(memory.ProgramMemorySize > 0 && memory.StorageMemorySize > 0);
+                Assert.Equal(100.0, memory.FreeProgramMemoryPercent + memory.UseProgramMemoryPercent, 6);
+                Assert.Equal(memory.StorageMemorySize, memory.FreeStorageMemorySize + memory.UseStorageMemorySize);
+
+                memory.ParentWindow = window;
+                window.Show();
+                memory.MemoryStatusInfomationShow(new Point(5, 5));
+                Label shown = (Label)window.Controls[0].Controls[0];
+                Assert.Contains("Program Memory: " + memory.ProgramMemorySize + " bytes", shown.Text);
+
+                int alarms = 0;
+                memory.OnProgramMemoryAlarmEvent += (s, e) => alarms++;
+                memory.AutoFreeProMemoryAlarmPercent = 100;
+                memory.StartProMemoryAlarm();
+                Assert.True(PumpUntil(() => alarms > 0, 3000));
+                memory.StopProMemoryAlarm();
+                Assert.Equal(Color.Black, window.BackColor);
+
+                string card = "\\Storage Card";
+                Directory.CreateDirectory(card);
+                try
+                {
+                    string attached = null;
+                    memory.EvtExternalStorageAttached += (on, path) => attached = on + " " + path;
+                    memory.ExtStorageDetectionStart();
+                    Assert.True(PumpUntil(() => attached != null, 3000));
+                    Assert.Equal("True " + card, attached);
+                    memory.ExtStorageDetectionStop();
+                }
+                finally
+                {
+                    Directory.Delete(card);
+                }
+            }
+        }
     }
 }
