@@ -45,9 +45,6 @@ namespace CalnoRix
     /// <summary>SmartMessageBox icon</summary>
     public enum CMsgBoxIcon { }
 
-    /// <summary>SmartModbus protocol</summary>
-    public enum ModbusProtocolType { }
-
     /// <summary>SmartMonthCalendar settings</summary>
     public enum DayOfWeekLanguage { }
     public enum MarkerPositionType { }

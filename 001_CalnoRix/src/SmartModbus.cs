@@ -50,7 +50,7 @@ namespace CalnoRix
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { }
         }
-        public ModbusProtocolType ProtocolType
+        public SLAVEPROTOCOLTYPE ProtocolType
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { }

@@ -14,7 +14,8 @@ namespace CalnoRix
         /// <summary> Property III PortNo :포트번호를 지정한다  </summary>
         public PortNumber PortNo
         {
-            // This only stores the port number. An already open port is not reopened.
+            // A closed port takes the new name at once; an open port is not reopened and takes it
+            // when it is next opened.
             set
             {
                 m_plcPortNo = value;
@@ -23,8 +24,8 @@ namespace CalnoRix
         /// <summary> Property III Buad_Rate :통신 속도를 지정한다  </summary>
         public BaudRate Buad_Rate
         {
-            // Line settings go to ModbusSerialPort, while SendExceptionResponse writes to
-            // m_plcPort.
+            // Line settings go to ModbusSerialPort, the port SendExceptionResponse writes to
+            // (m_plcPort).
             set
             {
                 ModbusSerialPort.BaudRate = (int)value;

@@ -1,0 +1,98 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Threading;
+using CalnoRix;
+using Xunit;
+
+namespace CalnoRix.Tests
+{
+    /// <summary>SmartModbusSlave on a socat pty pair: the slave on COM5, a master on COM6.</summary>
+    public class ModbusSlaveTests : IDisposable
+    {
+        private readonly Process m_Socat;
+        private readonly SerialPort m_Master = new SerialPort("COM6", 9600) { Handshake = Handshake.RequestToSend, ReadTimeout = 2000 };
+        private readonly SmartModbusSlave m_Slave = new SmartModbusSlave();
+
+        public ModbusSlaveTests()
+        {
+            File.Delete("COM5");
+            File.Delete("COM6");
+            m_Socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=COM5 pty,raw,echo=0,link=COM6") { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists("COM5") && File.Exists("COM6")); i++) Thread.Sleep(50);
+            m_Master.Open();
+            m_Slave.PortNo = PortNumber.COM5;
+            m_Slave.Buad_Rate = BaudRate.BAUD_9600;
+            m_Slave.SlaveAddress = 7;
+        }
+
+        public void Dispose()
+        {
+            m_Slave.End();
+            m_Slave.Dispose();
+            m_Master.Close();
+            m_Socat.Kill();
+            m_Socat.WaitForExit();
+        }
+
+        private static void Wait(Func<bool> condition)
+        {
+            for (int i = 0; i < 150 && !condition(); i++) Thread.Sleep(20);
+        }
+
+        [Fact]
+        public void RtuRequestForThisSlaveRaisesItsEventAndAnExceptionResponseGoesOut()
+        {
+            int holding = 0, errors = 0;
+            bool ended = false;
+            m_Slave.OnReadHoldingRegisters += info => holding++;
+            m_Slave.OnErrorHandler += (error, shortCode, longCode) => errors++;
+            m_Slave.OnEnding += () => ended = true;
+            m_Slave.ProtocolType = SLAVEPROTOCOLTYPE.ModbusRTU;
+            m_Slave.Start();
+            Wait(() => m_Slave.IsOpen);
+            Assert.False(m_Slave.IsStart);
+
+            byte[] request = { 0x07, 0x03, 0x00, 0x00, 0x00, 0x01, 0x84, 0x6C };
+            m_Master.Write(request, 0, request.Length);
+            Wait(() => holding > 0);
+            Assert.Equal(1, holding);
+
+            request[0] = 0x08;
+            m_Master.Write(request, 0, request.Length);
+            Thread.Sleep(300);
+            request[0] = 0x07;
+            request[7] = 0x00;
+            m_Master.Write(request, 0, request.Length);
+            Wait(() => errors > 0);
+            Assert.Equal(1, holding);
+            Assert.Equal(1, errors);
+
+            m_Slave.SendExceptionResponse(new SmartModbusSlave.EXCEPTIONRESPONSEINFO { FunctionCode = 0x03, ExceptionCode = 0x02, CrcHi = 0xAB, CrcLo = 0xCD });
+            byte[] response = new byte[5];
+            for (int read = 0; read < 5; ) read += m_Master.Read(response, read, 5 - read);
+            Assert.Equal(new byte[] { 0x07, 0x83, 0x02, 0xAB, 0xCD }, response);
+
+            m_Slave.End();
+            Assert.True(m_Slave.IsStart);
+            Wait(() => ended);
+            Assert.True(ended);
+        }
+
+        [Fact]
+        public void AsciiRequestIsCheckedByItsLrc()
+        {
+            int coils = 0;
+            m_Slave.OnForceSingleCoil += info => coils++;
+            m_Slave.ProtocolType = SLAVEPROTOCOLTYPE.ModbusASCII;
+            m_Slave.Start();
+            Wait(() => m_Slave.IsOpen);
+            byte[] request = System.Text.Encoding.ASCII.GetBytes(":070500ACFF0049\r\n:070500ACFF0048\r\n");
+            m_Master.Write(request, 0, request.Length);
+            Wait(() => coils > 0);
+            Thread.Sleep(200);
+            Assert.Equal(1, coils);
+        }
+    }
+}
