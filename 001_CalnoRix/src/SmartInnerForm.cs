@@ -84,39 +84,8 @@ namespace CalnoRix
     /// <summary>
     /// Framed group of Smart controls; its children keep GroupBorderSize pixels from the edge.
     /// </summary>
-    public class SmartGroupBox : Control, IInnerForm
+    public class SmartGroupBox : SmartInnerForm
     {
         public int GroupBorderSize { get; set; }
-
-        private readonly InnerPanelManager m_PanelManager = new InnerPanelManager();
-
-        public Image BackImage
-        {
-            get { return BackgroundImage; }
-            set { BackgroundImage = value; }
-        }
-
-        public bool SmartPanelActived
-        {
-            get { return Visible && IsHandleCreated; }
-        }
-
-        public InnerPanelManager innerPanelManager
-        {
-            get { return m_PanelManager; }
-        }
-
-        protected override void OnHandleCreated(System.EventArgs e)
-        {
-            if (commonIN.TouchPanelClient == null)
-                commonIN.TouchPanelClient = new TouchPanelClient();
-            base.OnHandleCreated(e);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            base.Dispose(disposing);
-            if (disposing) m_PanelManager.Dispose();
-        }
     }
 }

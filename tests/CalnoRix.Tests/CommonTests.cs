@@ -45,7 +45,7 @@ namespace CalnoRix.Tests
             using (Form form = new Form())
             using (Container components = new Container())
             {
-                foreach (Type type in new[] { typeof(SmartButton), typeof(SmartRadioButton), typeof(SmartMonthCalendar), typeof(SmartPrint), typeof(SmartRemote), typeof(SmartModbus) })
+                foreach (Type type in new[] { typeof(SmartButton), typeof(SmartRadioButton), typeof(SmartComboBox), typeof(SmartMonthCalendar), typeof(SmartPlayer), typeof(SmartPrint), typeof(SmartRemote), typeof(SmartModbus) })
                     PlaceOnForm(form, components, type);
                 form.Show();
                 Application.DoEvents();
