@@ -108,5 +108,19 @@ namespace CalnoRix.Tests
                 Assert.Equal("0", (string)saved.Element("DHCPEnable"));
             }
         }
+
+        [Fact]
+        public void ControlPanelNoticesShowTheirMessage()
+        {
+            string caption = null, message = null;
+            UiHelper.WithModal(new CControlPanel().DateTimeSet, f =>
+            {
+                caption = f.Controls[1].Text;
+                message = f.Controls[2].Text;
+                ClickButton(f, "OK");
+            });
+            Assert.Equal("Date & time", caption);
+            Assert.StartsWith("You can not change the set time.", message);
+        }
     }
 }
