@@ -13,7 +13,7 @@ namespace CalnoRix.Tests
     /// <summary>SmartUART on a pseudo-terminal pair (socat) linked as COM3 and COM4 in the working directory.</summary>
     public class IEC266Tests : IDisposable
     {
-        private readonly Process m_Socat;
+        private readonly PtyPair m_Pty = new PtyPair("COM3", "COM4");
         // RTS handshake: Mono sets the RTS line otherwise, and a pseudo-terminal has no modem lines.
         private readonly SerialPort m_Port = new SerialPort("COM3", 9600) { Handshake = Handshake.RequestToSend };
         private readonly SerialPort m_Peer = new SerialPort("COM4", 9600) { Handshake = Handshake.RequestToSend };
@@ -21,10 +21,6 @@ namespace CalnoRix.Tests
 
         public IEC266Tests()
         {
-            File.Delete("COM3");
-            File.Delete("COM4");
-            m_Socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=COM3 pty,raw,echo=0,link=COM4") { UseShellExecute = false });
-            for (int i = 0; i < 100 && !(File.Exists("COM3") && File.Exists("COM4")); i++) Thread.Sleep(50);
             m_Port.Open();
             m_Peer.Open();
             m_Peer.ReadTimeout = 2000;
@@ -35,8 +31,7 @@ namespace CalnoRix.Tests
         {
             m_Uart.Dispose();
             m_Peer.Close();
-            m_Socat.Kill();
-            m_Socat.WaitForExit();
+            m_Pty.Dispose();
         }
 
         private byte[] PeerRead(int count)

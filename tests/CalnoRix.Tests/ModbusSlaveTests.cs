@@ -11,16 +11,12 @@ namespace CalnoRix.Tests
     /// <summary>SmartModbusSlave on a socat pty pair: the slave on COM5, a master on COM6.</summary>
     public class ModbusSlaveTests : IDisposable
     {
-        private readonly Process m_Socat;
+        private readonly PtyPair m_Pty = new PtyPair("COM5", "COM6");
         private readonly SerialPort m_Master = new SerialPort("COM6", 9600) { Handshake = Handshake.RequestToSend, ReadTimeout = 2000 };
         private readonly SmartModbusSlave m_Slave = new SmartModbusSlave();
 
         public ModbusSlaveTests()
         {
-            File.Delete("COM5");
-            File.Delete("COM6");
-            m_Socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=COM5 pty,raw,echo=0,link=COM6") { UseShellExecute = false });
-            for (int i = 0; i < 100 && !(File.Exists("COM5") && File.Exists("COM6")); i++) Thread.Sleep(50);
             m_Master.Open();
             m_Slave.PortNo = PortNumber.COM5;
             m_Slave.Buad_Rate = BaudRate.BAUD_9600;
@@ -32,8 +28,7 @@ namespace CalnoRix.Tests
             m_Slave.End();
             m_Slave.Dispose();
             m_Master.Close();
-            m_Socat.Kill();
-            m_Socat.WaitForExit();
+            m_Pty.Dispose();
         }
 
         private static void Wait(Func<bool> condition)
