@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CalnoRix.Tests
 {
-    /// <summary>Part 001 foundation: the design-time descriptions and the panel that hosts Smart controls.</summary>
+    /// <summary>The design-time descriptions (parts 001 and 003) and the panel that hosts Smart controls.</summary>
     public class CommonTests
     {
         private static object Sample(Type type)
@@ -45,7 +45,7 @@ namespace CalnoRix.Tests
             using (Form form = new Form())
             using (Container components = new Container())
             {
-                foreach (Type type in new[] { typeof(SmartButton), typeof(SmartRadioButton), typeof(SmartComboBox), typeof(SmartMonthCalendar), typeof(SmartPlayer), typeof(SmartPrint), typeof(SmartRemote), typeof(SmartModbus) })
+                foreach (Type type in new[] { typeof(SmartButton), typeof(SmartRadioButton), typeof(SmartComboBox), typeof(SmartMonthCalendar), typeof(SmartPlayer), typeof(SmartPrint), typeof(SmartRemote), typeof(SmartModbus), typeof(SmartBattery), typeof(SmartVideo) })
                     PlaceOnForm(form, components, type);
                 form.Show();
                 Application.DoEvents();
