@@ -32,6 +32,9 @@ namespace EvdaDex
         public NoticeForm()
         {
             InitializeComponent();
+            // The link's text comes from the hidden strings, so it can be empty and zero-sized; Mono then
+            // leaves pictureBox3 in front of the buttons. Restacking keeps the designer's order.
+            this.linkLabel1.BringToFront();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -60,6 +60,19 @@ namespace CommonExample
             list.SelectedIndexChanged += (s, e) => Console.WriteLine("List selection changed");
 
             Console.WriteLine("Label, check box (checked), line, progress 65 %, track bar 40, list with {0} items", list.ItemCount);
+
+            // CalnoRixCommonExt's components, held by the form's container as designer code does.
+            System.ComponentModel.Container components = new System.ComponentModel.Container();
+            SmartUpdate update = new SmartUpdate();
+            update.FromFilePath = @"\Storage Card\App.exe";
+            update.ToFilePath = @"\Program Files\App.exe";
+            update.SetStartInterval = 1000;
+            SmartLock lck = new SmartLock();
+            lck.TitleMsg = "CalnoRix";
+            components.Add(update);
+            components.Add(lck);
+            form.Disposed += (s, e) => components.Dispose();
+            Console.WriteLine("SmartUpdate and SmartLock placed: {0} components", components.Components.Count);
             int seconds;
             if (args.Length > 0 && int.TryParse(args[0], out seconds))
             {
