@@ -305,15 +305,15 @@ namespace CalnoRix
                 if (ch < innerCheck.Height) ch = innerCheck.Height;
 
                 // The clip width adds this value plus 10 px. For example, rw 60 with cw 30 gives a
-                // 100x40 clip, so nothing is drawn beyond the check and text area.
+                // 100x40 clip, so the border and text are not drawn beyond the check and text area.
                 int rw = genTextLocation(textSize);
-
-                // create clipping region to optimize performance
-                g.Clip = new Region(new Rectangle(0, 0, cw + rw + 10, ch + 10));
 
                 br = new SolidBrush(BackgroundColor);
                 g.FillRectangle(br, this.ClientRectangle);
                 br.Dispose(); br = null;
+
+                // create clipping region to optimize performance
+                g.Clip = new Region(new Rectangle(0, 0, cw + rw + 10, ch + 10));
 
                 if (IsBorder)
                 {

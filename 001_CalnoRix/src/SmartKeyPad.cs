@@ -348,7 +348,6 @@ namespace CalnoRix
         /// <param name="e"></param>
         protected override void OnPaintBackground(PaintEventArgs e)
         {
-            if (this.Visible == true) this.Invalidate();
             PaintEventArgs ea = e;
             base.OnPaintBackground(ea);
         }

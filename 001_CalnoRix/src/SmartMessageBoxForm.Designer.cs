@@ -25,7 +25,7 @@ namespace CalnoRix
         private void InitializeComponent()
         {
             this.CMsgBoxIcon = new PictureBox { Location = new Point(12, 44), Size = new Size(48, 48), SizeMode = PictureBoxSizeMode.StretchImage };
-            this.CtITLTitle1 = new Label { Location = new Point(12, 8), Size = new Size(296, 24), Font = new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold) };
+            this.CtITLTitle1 = new Label { Location = new Point(12, 8), Size = new Size(296, 24), UseMnemonic = false, Font = new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold) };
             this.CtMSG11 = new Label { Location = new Point(72, 44), Size = new Size(236, 64) };
             this.Controls.Add(this.CMsgBoxIcon);
             this.Controls.Add(this.CtITLTitle1);

@@ -168,18 +168,23 @@ namespace CalnoRix
         }
         public void SetBut1Text(string Text)
         {
+            m_Buttons[0].Text = Text;
         }
 
         public void SetBut2Text(string Text)
         {
+            m_Buttons[1].Text = Text;
         }
 
         public void SetBut3Text(string Text)
         {
+            m_Buttons[2].Text = Text;
         }
 
         public void SetButCnt(int Cnt)
         {
+            for (int i = 0; i < m_Buttons.Length; i++)
+                m_Buttons[i].Visible = i < Cnt;
         }
 
         public void SetCustomMode(bool value)

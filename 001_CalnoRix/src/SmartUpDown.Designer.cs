@@ -63,8 +63,8 @@ namespace CalnoRix
         {
             _BackPictureBox2 = new UpDownBack();
             Filter = new UpDownText { Dock = DockStyle.Fill, Text = m_Text };
-            IncBut = new UpDownButton { Text = "+", Dock = DockStyle.Right };
-            DecBut = new UpDownButton { Text = "-", Dock = DockStyle.Left };
+            IncBut = new UpDownButton { Text = "+", Dock = DockStyle.Left };
+            DecBut = new UpDownButton { Text = "-", Dock = DockStyle.Right };
             HLabel = new Label { Width = 0, Dock = DockStyle.Left };
             VLabel = new Label { Height = 0, Dock = DockStyle.Bottom, Visible = false };
             m_RepeatTimer = new Timer();

@@ -17,7 +17,16 @@ namespace CalnoRix.Tests
         private static void ClickButton(Form dialog, string text)
         {
             foreach (Control control in dialog.Controls)
-                if (control is Button && control.Text == text) ((Button)control).PerformClick();
+                if (control is Button && control.Text == text) { ((Button)control).PerformClick(); return; }
+            dialog.Close();
+        }
+
+        private static string ShownButtons(Form dialog)
+        {
+            string shown = "";
+            foreach (Control control in dialog.Controls)
+                if (control is Button && control.Visible) shown += "[" + control.Text + "]";
+            return shown;
         }
 
         [Fact]
@@ -41,14 +50,16 @@ namespace CalnoRix.Tests
         public void BacklightDialogAsksByTheHostsAnswer()
         {
             CDisplay display = new CDisplay(0);
+            string shown = null;
             Host.SendCommand("?DISPLAY_SETBACKLIGHTSTATUS ON");
-            UiHelper.WithModal(display.BacklightControlDialogBox, f => ClickButton(f, "Cancel"));
+            UiHelper.WithModal(display.BacklightControlDialogBox, f => { shown = ShownButtons(f); ClickButton(f, "Backlight OFF"); });
+            Assert.Equal("[Backlight ON][Backlight OFF]", shown);
             Assert.Equal(be.ON, display.BacklightOnOffStatus);
-            UiHelper.WithModal(display.BacklightControlDialogBox, f => ClickButton(f, "OK"));
+            UiHelper.WithModal(display.BacklightControlDialogBox, f => ClickButton(f, "Backlight ON"));
             Assert.Equal(be.OFF, display.BacklightOnOffStatus);
 
             Host.SendCommand("?DISPLAY_SETBACKLIGHTSTATUS OFF");
-            UiHelper.WithModal(display.BacklightControlDialogBox, f => ClickButton(f, "Cancel"));
+            UiHelper.WithModal(display.BacklightControlDialogBox, f => ClickButton(f, "Backlight OFF"));
             Assert.Equal(be.ON, display.BacklightOnOffStatus);
         }
 
@@ -112,14 +123,16 @@ namespace CalnoRix.Tests
         [Fact]
         public void ControlPanelNoticesShowTheirMessage()
         {
-            string caption = null, message = null;
+            string caption = null, message = null, shown = null;
             UiHelper.WithModal(new CControlPanel().DateTimeSet, f =>
             {
                 caption = f.Controls[1].Text;
                 message = f.Controls[2].Text;
+                shown = ShownButtons(f);
                 ClickButton(f, "OK");
             });
             Assert.Equal("Date & time", caption);
+            Assert.Equal("[OK]", shown);
             Assert.StartsWith("You can not change the set time.", message);
         }
     }

@@ -34,8 +34,6 @@ namespace CalnoRix.Tests
             pad.TargetInputObject = target;
             // The application types a key's value into the target, as the keypad's users do.
             pad.OnKeyButtonUp += (id, value, sender) => { if (id == "INPUT_KEY") pad.LableSetTextChange(target.Text + (char)value); };
-            // Not shown: the keypad invalidates itself on every background paint, so a message
-            // loop never runs dry while it is visible.
             return pad;
         }
 
@@ -57,8 +55,13 @@ namespace CalnoRix.Tests
             Press(pad, 150, 80);
             Assert.Equal("AB", target.Text);
             Assert.Equal("INPUT_KEY:66", down);
-            Bitmap drawn = new Bitmap(200, 100);
-            pad.DrawToBitmap(drawn, new Rectangle(0, 0, 200, 100));
+
+            // Shown, the keypad paints once and lets the message loop run dry (a repaint without end is cut at 50).
+            int paints = 0;
+            pad.Paint += (s, e) => { if (++paints == 50) pad.Visible = false; };
+            m_Form.Show();
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
+            Assert.InRange(paints, 1, 5);
         }
 
         [Fact]
@@ -117,6 +120,19 @@ namespace CalnoRix.Tests
             upDown.FormatString = "000";
             Click(upDown, "IncBut");
             Assert.Equal("002", Shown(upDown));
+        }
+
+        [Fact]
+        public void UpDownButtonsKeepTheirSidesThroughItsOwnLayout()
+        {
+            SmartUpDown upDown = new SmartUpDown { Bounds = new Rectangle(10, 10, 150, 40) };
+            Control inc = UiHelper.Field<Control>(upDown, "IncBut"), dec = UiHelper.Field<Control>(upDown, "DecBut");
+            Assert.True(inc.Left < dec.Left, "+ starts left of -");
+            m_Form.Controls.Add(upDown);
+            m_Form.Show();
+            upDown.Enabled = false;
+            upDown.Refresh();
+            Assert.True(inc.Left < dec.Left, "+ stays left of -");
         }
 
         [Fact]
