@@ -62,6 +62,17 @@ namespace CalnoRix
                 return;
             }
 
+            // The window runs on a thread of its own while this one lives: input that ends the saver runs Stop
+            // there, and Stop's abort of this thread lands in the wait, never in a window message.
+            Thread saver = Thread.CurrentThread;
+            Thread window = new Thread(() => SaverWindow(saver)) { IsBackground = true };
+            window.Start();
+            window.Join();
+        }
+
+        /// <summary>TextDraw_Message moving over a black full screen in TextDraw_FontColors, until <paramref name="saver"/> ends.</summary>
+        private void SaverWindow(Thread saver)
+        {
             Form screen = new Form { FormBorderStyle = FormBorderStyle.None, BackColor = Color.Black, Bounds = Screen.PrimaryScreen.Bounds, TopMost = true, ShowInTaskbar = false };
             Font font = new Font(_TextDraw_FontName ?? FontFamily.GenericSansSerif.Name, _TextDraw_FontSize > 0 ? _TextDraw_FontSize : 24, _TextDraw_FontBold ? FontStyle.Bold : FontStyle.Regular);
             Random random = new Random();
@@ -78,8 +89,7 @@ namespace CalnoRix
             try
             {
                 screen.Show();
-                // Stop aborts this thread; the loop sleeps between frames so the abort is taken promptly.
-                while (true)
+                while (saver.IsAlive)
                 {
                     SizeF size = TextRenderer.MeasureText(_TextDraw_Message ?? "", font);
                     at = new PointF(at.X + dx, at.Y + dy);

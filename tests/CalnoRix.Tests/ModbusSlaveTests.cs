@@ -76,14 +76,14 @@ namespace CalnoRix.Tests
         }
 
         [Fact]
-        public void AsciiRequestIsCheckedByItsLrc()
+        public void AsciiRequestIsCheckedByItsHexAndLrc()
         {
             int coils = 0;
             m_Slave.OnForceSingleCoil += info => coils++;
             m_Slave.ProtocolType = SLAVEPROTOCOLTYPE.ModbusASCII;
             m_Slave.Start();
             Wait(() => m_Slave.IsOpen);
-            byte[] request = System.Text.Encoding.ASCII.GetBytes(":070500ACFF0049\r\n:070500ACFF0048\r\n");
+            byte[] request = System.Text.Encoding.ASCII.GetBytes(":07GG0000000290\r\n:070500ACFF0049\r\n:070500ACFF0048\r\n");
             m_Master.Write(request, 0, request.Length);
             Wait(() => coils > 0);
             Thread.Sleep(200);

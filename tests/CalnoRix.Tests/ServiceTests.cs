@@ -70,6 +70,13 @@ namespace CalnoRix.Tests
                 .Invoke(null, new object[] { window.Handle, Enum.ToObject(msg, message), IntPtr.Zero, IntPtr.Zero });
         }
 
+        private static Form SaverWindow(Form program)
+        {
+            foreach (Form open in Application.OpenForms)
+                if (open != program && open.TopMost && open.IsHandleCreated) return open;
+            return null;
+        }
+
         private static bool PumpUntil(Func<bool> condition, int milliseconds)
         {
             for (int waited = 0; waited < milliseconds && !condition(); waited += 20)
@@ -93,15 +100,18 @@ namespace CalnoRix.Tests
                 saver.TextDraw_Message = "Touch the screen";
                 saver.TextDraw_FontColors = new List<Color> { Color.Yellow };
                 saver.ScreenSaverTimeoutSec = 1;
-                Assert.True(PumpUntil(() => saver.IsScreensaverState, 4000), "saver starts");
-                Assert.Equal(1, timeouts);
-                Assert.True(PumpUntil(() => CStruct_External.CStructflagScreenSaverAct, 2000), "saver shows");
-
-                PostMouse(form, 0x202);
-                Assert.True(PumpUntil(() => !saver.IsScreensaverState, 2000), "input ends it");
-                Assert.False(CStruct_External.CStructflagScreenSaverAct);
-
-                // Stopping re-arms the timer: idle again, the saver comes back.
+                // Input on the program's window, then on the saver's own (pumped on its own thread), ends it;
+                // each time stopping re-arms the timer: idle again, the saver comes back.
+                for (int round = 1; round <= 2; round++)
+                {
+                    Assert.True(PumpUntil(() => saver.IsScreensaverState, 4000), "saver starts");
+                    Assert.Equal(round, timeouts);
+                    Form screen = null;
+                    Assert.True(PumpUntil(() => (screen = SaverWindow(form)) != null, 2000), "saver shows");
+                    PostMouse(round == 1 ? form : screen, 0x202);
+                    Assert.True(PumpUntil(() => !saver.IsScreensaverState, 2000), "input ends it");
+                    Assert.False(CStruct_External.CStructflagScreenSaverAct);
+                }
                 Assert.True(PumpUntil(() => saver.IsScreensaverState, 4000), "re-armed");
                 saver.ScreenSaverTimeoutSec = 0;
                 Assert.False(saver.IsScreensaverState);
