@@ -134,7 +134,7 @@ namespace CalnoRix
             if (end < 0) return null;
             string hex = System.Text.Encoding.ASCII.GetString(received.GetRange(start + 1, end - start - 1).ToArray()).TrimEnd('\r');
             received.RemoveRange(0, end + 1);
-            if (hex.Length < 4 || hex.Length % 2 != 0 || !Array.TrueForAll(hex.ToCharArray(), Uri.IsHexDigit)) return null;
+            if (hex.Length < 6 || hex.Length % 2 != 0 || !Array.TrueForAll(hex.ToCharArray(), Uri.IsHexDigit)) return null;
             byte[] frame = new byte[hex.Length / 2];
             byte lrc = 0;
             for (int i = 0; i < frame.Length; i++)

@@ -73,7 +73,7 @@ namespace CalnoRix
         /// <summary>TextDraw_Message moving over a black full screen in TextDraw_FontColors, until <paramref name="saver"/> ends.</summary>
         private void SaverWindow(Thread saver)
         {
-            Form screen = new Form { FormBorderStyle = FormBorderStyle.None, BackColor = Color.Black, Bounds = Screen.PrimaryScreen.Bounds, TopMost = true, ShowInTaskbar = false };
+            Form screen = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, BackColor = Color.Black, Bounds = Screen.PrimaryScreen.Bounds, TopMost = true, ShowInTaskbar = false };
             Font font = new Font(_TextDraw_FontName ?? FontFamily.GenericSansSerif.Name, _TextDraw_FontSize > 0 ? _TextDraw_FontSize : 24, _TextDraw_FontBold ? FontStyle.Bold : FontStyle.Regular);
             Random random = new Random();
             PointF at = PointF.Empty;

@@ -83,7 +83,7 @@ namespace CalnoRix.Tests
             m_Slave.ProtocolType = SLAVEPROTOCOLTYPE.ModbusASCII;
             m_Slave.Start();
             Wait(() => m_Slave.IsOpen);
-            byte[] request = System.Text.Encoding.ASCII.GetBytes(":07GG0000000290\r\n:070500ACFF0049\r\n:070500ACFF0048\r\n");
+            byte[] request = System.Text.Encoding.ASCII.GetBytes(":07F9\r\n:07GG0000000290\r\n:070500ACFF0049\r\n:070500ACFF0048\r\n");
             m_Master.Write(request, 0, request.Length);
             Wait(() => coils > 0);
             Thread.Sleep(200);

@@ -108,6 +108,7 @@ namespace CalnoRix.Tests
                     Assert.Equal(round, timeouts);
                     Form screen = null;
                     Assert.True(PumpUntil(() => (screen = SaverWindow(form)) != null, 2000), "saver shows");
+                    Assert.Equal(Screen.PrimaryScreen.Bounds, screen.Bounds);
                     PostMouse(round == 1 ? form : screen, 0x202);
                     Assert.True(PumpUntil(() => !saver.IsScreensaverState, 2000), "input ends it");
                     Assert.False(CStruct_External.CStructflagScreenSaverAct);
