@@ -212,8 +212,8 @@ namespace EvdaDex
                     // Lets the button repaint with its released image before the modal notice
                     // blocks this form's message loop.
                     Application.DoEvents();
-                    NoticeForm2 form = new NoticeForm2();
-                    form.ShowDialog();
+                    using (NoticeForm2 form = new NoticeForm2())
+                        form.ShowDialog();
                 }
                 this.DialogResult = DialogResult.Yes;
             }
@@ -222,8 +222,8 @@ namespace EvdaDex
                 if (this.m_iSetUpTargetDevice != 1)
                 {
                     Application.DoEvents();
-                    NoticeForm2 form = new NoticeForm2();
-                    form.ShowDialog();
+                    using (NoticeForm2 form = new NoticeForm2())
+                        form.ShowDialog();
                 }
                 this.DialogResult = DialogResult.OK;
             }

@@ -200,15 +200,18 @@ namespace EvdaDex
                 toolboxTab = ToolBox.ToolBoxTabs.Add(toolboxTabName);
             }
 
-            try
+            if (m_Progress != null)
             {
-                // A step past the bar's Maximum throws, and the catch then sets the value to 100.
-                m_Progress.Value = m_Progress.Value + 10;
-            }
-            catch (Exception exp)
-            {
-                exp.ToString();
-                m_Progress.Value = 100;
+                try
+                {
+                    // A step past the bar's Maximum throws, and the catch then sets the value to 100.
+                    m_Progress.Value = m_Progress.Value + 10;
+                }
+                catch (Exception exp)
+                {
+                    exp.ToString();
+                    m_Progress.Value = 100;
+                }
             }
 
             System.Windows.Forms.Application.DoEvents();

@@ -131,12 +131,16 @@ namespace CalnoRix.Tests
         }
 
         [Fact]
-        public void FormsTaskReusesAnExistingTabAndUnknownOptionRunsNothing()
+        public void FormsTaskReusesAnExistingTabInstallNeedsNoProgressBarAndUnknownOptionRunsNothing()
         {
             ResetSetup();
             CToolBoxSetup setup = new CToolBoxSetup { SetUpDevToolVer = 9, SetProgress = new ProgressBar() };
             setup.TooBoxSetup(new[] { "/silentmode", "/forms", "Template", "a.dll", Tab, "/forms", "Template", "b.dll", Tab });
             Assert.Equal(new[] { "SmartXmedRecorderEquipment_v1.0\ta.dll", "SmartXmedRecorderEquipment_v1.0\tb.dll" }, ((VisualStudioStandIn.DteToolBoxTab)FindTab(Tab)).Items);
+
+            ResetSetup();
+            new CToolBoxSetup { SetUpDevToolVer = 9 }.TooBoxSetup(new[] { "/silentmode", "/v5projecttypes", "c.dll", Tab });
+            Assert.Equal(new[] { "SmartXmedRecorderEquipment_v1.0\tc.dll" }, ((VisualStudioStandIn.DteToolBoxTab)FindTab(Tab)).Items);
 
             ResetSetup();
             string message = null;
