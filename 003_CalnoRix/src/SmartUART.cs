@@ -235,9 +235,12 @@ namespace CalnoRix
 		
 		public void FrameWriteBytes(byte[] Data)
 		{
-			// Holds one leading slot, the data from index 1, and two trailing slots; for example,
-			// 4 data bytes give a 7-byte buffer with the data at indexes 1 to 4.
+			// Holds one leading slot, the data from index 1, and two trailing slots (the check code
+			// and the ETX code); for example, 4 data bytes give a 7-byte buffer with the data at
+			// indexes 1 to 4.
 			byte[] byteBuffTmp = new byte[Data.Length + 3];
+			// The ETX slot is sent only by the special symbol framings.
+			int iSendBytes = byteBuffTmp.Length - 1;
 
 			bool bAddByteCount = false;
 
@@ -248,10 +251,12 @@ namespace CalnoRix
 				case FrameSeparationKind.Special_Symbol_1:
 					byteBuffTmp[ 0] = m_STXCode;
 					byteBuffTmp[byteBuffTmp.Length - 1] = m_ETXCode;
+					iSendBytes = byteBuffTmp.Length;
 					break;
 				case FrameSeparationKind.Special_Symbol_2:
 					byteBuffTmp[ 0] = m_STXCode;
 					byteBuffTmp[byteBuffTmp.Length - 1] = m_ETXCode;
+					iSendBytes = byteBuffTmp.Length;
 					break;
 				case FrameSeparationKind.Byte_Count_ErrCode_Front:
 					bAddByteCount = true;
@@ -284,7 +289,9 @@ namespace CalnoRix
 			switch(m_ErrorCheckMode)
 			{
 				case ErrorCheckKind.None:
-					m_SerialPort.Write(byteBuffTmp, 0, byteBuffTmp.Length - 1);
+					// With no check code, the ETX code moves up into the check slot.
+					byteBuffTmp[byteBuffTmp.Length - 2] = byteBuffTmp[byteBuffTmp.Length - 1];
+					m_SerialPort.Write(byteBuffTmp, 0, iSendBytes - 1);
 					break;
 				case ErrorCheckKind.Sum_8Bit:
 					byte ssum8Tmp = 0;
@@ -318,20 +325,19 @@ namespace CalnoRix
 					}
 
 					byteBuffTmp[byteBuffTmp.Length - NoneFrameBytes] = ssum8Tmp;
-					m_SerialPort.Write(byteBuffTmp, 0, byteBuffTmp.Length - 1);
+					m_SerialPort.Write(byteBuffTmp, 0, iSendBytes);
 					break;
 				case ErrorCheckKind.XOR_8Bit:
 					byte sxor1Tmp = 0;
 				
 					for (int i = 0; i < byteBuffTmp.Length - 1;i ++)
 					{
-						// XOR of every byte except the last one, which then receives the result;
-						// the whole buffer is sent.
+						// XOR of every byte before the ETX slot; the check slot still holds 0.
 						sxor1Tmp = (byte)(sxor1Tmp ^ byteBuffTmp[i]);
 					}
 
-					byteBuffTmp[byteBuffTmp.Length - 1] = sxor1Tmp;
-					m_SerialPort.Write(byteBuffTmp, 0, byteBuffTmp.Length);
+					byteBuffTmp[byteBuffTmp.Length - 2] = sxor1Tmp;
+					m_SerialPort.Write(byteBuffTmp, 0, iSendBytes);
 					break;
 				case ErrorCheckKind.Cust_SumMod2_8Bit:
 					byte sSumMod2_8bit = 0;
@@ -345,8 +351,8 @@ namespace CalnoRix
 					// always 0 or 1.
 					sSumMod2_8bit = (byte)(sSumMod2_8bit & 0x01);
 				
-					byteBuffTmp[byteBuffTmp.Length - 1] = sSumMod2_8bit;
-					m_SerialPort.Write(byteBuffTmp, 0, byteBuffTmp.Length - 1);
+					byteBuffTmp[byteBuffTmp.Length - 2] = sSumMod2_8bit;
+					m_SerialPort.Write(byteBuffTmp, 0, iSendBytes);
 					break;
 			}
 		}

@@ -64,12 +64,12 @@ namespace CalnoRix.Tests
             {
                 m_Uart.ErrorCheckMode = kind;
                 m_Uart.FrameWriteStrASCToChar("AB");
-                sent.Add(PeerRead(kind == ErrorCheckKind.XOR_8Bit ? 5 : 4));
+                sent.Add(PeerRead(kind == ErrorCheckKind.None ? 4 : 5));
             }
-            Assert.Equal(new byte[] { 0x02, 0x41, 0x42, 0x00 }, sent[0]);
-            Assert.Equal(new byte[] { 0x02, 0x41, 0x42, 0x85 }, sent[1]);
-            Assert.Equal(new byte[] { 0x02, 0x41, 0x42, 0x00, 0x01 }, sent[2]);
-            Assert.Equal(new byte[] { 0x02, 0x41, 0x42, 0x00 }, sent[3]);
+            Assert.Equal(new byte[] { 0x02, 0x41, 0x42, 0x03 }, sent[0]);
+            Assert.Equal(new byte[] { 0x02, 0x41, 0x42, 0x85, 0x03 }, sent[1]);
+            Assert.Equal(new byte[] { 0x02, 0x41, 0x42, 0x01, 0x03 }, sent[2]);
+            Assert.Equal(new byte[] { 0x02, 0x41, 0x42, 0x01, 0x03 }, sent[3]);
         }
 
         [Fact]
