@@ -34,6 +34,8 @@ namespace CalnoRix
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+				m_Watch.Dispose();
 		}
 	}
 }

@@ -111,8 +111,10 @@ namespace CalnoRix
       if (this.driverStatus != 0)
         return;
       this.stopRequested = true;
-      // Blocks until the watch loop notices the flag, which can take up to one 950 ms sleep.
-      SmartWatchDog.stoppedEvent.WaitOne();
+      // Blocks until the watch loop ends, which can take up to one 950 ms sleep; a loop that
+      // already ended, or was never started, does not block.
+      if (this.watchThread != null)
+        this.watchThread.Join();
       this.resetTimer.Enabled = false;
     }
 
@@ -197,6 +199,10 @@ namespace CalnoRix
 
     protected override void Dispose(bool disposing)
     {
+      // A running watch loop ends after its current sleep instead of rebooting the device.
+      this.stopRequested = true;
+      if (disposing)
+        this.resetTimer.Dispose();
       if (disposing && this.components != null)
         this.components.Dispose();
       base.Dispose(disposing);

@@ -714,7 +714,7 @@ namespace CalnoRix
         /// No null check. Only a notifier built when a capture handler existed at thread start
         /// calls this; if that handler is removed later, the call has no target.
         /// </summary>
-        private void RaisePortADatasChangeCapture(int portDatas) { portADatasChangeCapture(portDatas); }
+        private void RaisePortADatasChangeCapture(int portDatas) { if (portADatasChangeCapture != null) portADatasChangeCapture(portDatas); }
         private void RaisePortBDatasChange(int portDatas)
         {
             if (portBDatasChange != null)
@@ -724,7 +724,7 @@ namespace CalnoRix
                 portBDatasChange(null, args);
             }
         }
-        private void RaisePortBDatasChangeCapture(int portDatas) { portBDatasChangeCapture(portDatas); }
+        private void RaisePortBDatasChangeCapture(int portDatas) { if (portBDatasChangeCapture != null) portBDatasChangeCapture(portDatas); }
         private void RaisePortCDatasChange(int portDatas)
         {
             if (portCDatasChange != null)
@@ -734,7 +734,7 @@ namespace CalnoRix
                 portCDatasChange(null, args);
             }
         }
-        private void RaisePortCDatasChangeCapture(int portDatas) { portCDatasChangeCapture(portDatas); }
+        private void RaisePortCDatasChangeCapture(int portDatas) { if (portCDatasChangeCapture != null) portCDatasChangeCapture(portDatas); }
         private void RaisePortDDatasChange(int portDatas)
         {
             if (portDDatasChange != null)
@@ -744,7 +744,7 @@ namespace CalnoRix
                 portDDatasChange(null, args);
             }
         }
-        private void RaisePortDDatasChangeCapture(int portDatas) { portDDatasChangeCapture(portDatas); }
+        private void RaisePortDDatasChangeCapture(int portDatas) { if (portDDatasChangeCapture != null) portDDatasChangeCapture(portDatas); }
         private void RaisePortEDatasChange(int portDatas)
         {
             if (portEDatasChange != null)
@@ -754,7 +754,7 @@ namespace CalnoRix
                 portEDatasChange(null, args);
             }
         }
-        private void RaisePortEDatasChangeCapture(int portDatas) { portEDatasChangeCapture(portDatas); }
+        private void RaisePortEDatasChangeCapture(int portDatas) { if (portEDatasChangeCapture != null) portEDatasChangeCapture(portDatas); }
         private void RaisePortFDatasChange(int portDatas)
         {
             if (portFDatasChange != null)
@@ -764,7 +764,7 @@ namespace CalnoRix
                 portFDatasChange(null, args);
             }
         }
-        private void RaisePortFDatasChangeCapture(int portDatas) { portFDatasChangeCapture(portDatas); }
+        private void RaisePortFDatasChangeCapture(int portDatas) { if (portFDatasChangeCapture != null) portFDatasChangeCapture(portDatas); }
         private void RaisePortGDatasChange(int portDatas)
         {
             if (portGDatasChange != null)
@@ -774,7 +774,7 @@ namespace CalnoRix
                 portGDatasChange(null, args);
             }
         }
-        private void RaisePortGDatasChangeCapture(int portDatas) { portGDatasChangeCapture(portDatas); }
+        private void RaisePortGDatasChangeCapture(int portDatas) { if (portGDatasChangeCapture != null) portGDatasChangeCapture(portDatas); }
         private void RaisePortHDatasChange(int portDatas)
         {
             if (portHDatasChange != null)
@@ -784,16 +784,16 @@ namespace CalnoRix
                 portHDatasChange(null, args);
             }
         }
-        private void RaisePortHDatasChangeCapture(int portDatas) { portHDatasChangeCapture(portDatas); }
+        private void RaisePortHDatasChangeCapture(int portDatas) { if (portHDatasChangeCapture != null) portHDatasChangeCapture(portDatas); }
 
         /// <summary>
         /// Starts the port A watcher. It acts only when the detected platform is AUTO and no port A
-        /// queue is open. Whether a capture handler is subscribed at this moment decides queue mode
+        /// queue or watcher thread is open. Whether a capture handler is subscribed at this moment decides queue mode
         /// or polling for the whole life of this watcher.
         /// </summary>
         public void PortAWatchStart()
         {
-            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portAQueue == IntPtr.Zero)
+            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portAQueue == IntPtr.Zero && this.portAWatchThread == null)
             {
                 if (this.portADatasChangeCapture != null)
                 {
@@ -832,7 +832,7 @@ namespace CalnoRix
         /// </summary>
         public void PortBWatchStart()
         {
-            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portBQueue == IntPtr.Zero)
+            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portBQueue == IntPtr.Zero && this.portBWatchThread == null)
             {
                 if (this.portBDatasChangeCapture != null)
                 {
@@ -860,7 +860,7 @@ namespace CalnoRix
         /// </summary>
         public void PortCWatchStart()
         {
-            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portCQueue == IntPtr.Zero)
+            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portCQueue == IntPtr.Zero && this.portCWatchThread == null)
             {
                 if (this.portCDatasChangeCapture != null)
                 {
@@ -888,7 +888,7 @@ namespace CalnoRix
         /// </summary>
         public void PortDWatchStart()
         {
-            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portDQueue == IntPtr.Zero)
+            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portDQueue == IntPtr.Zero && this.portDWatchThread == null)
             {
                 if (this.portDDatasChangeCapture != null)
                 {
@@ -916,7 +916,7 @@ namespace CalnoRix
         /// </summary>
         public void PortEWatchStart()
         {
-            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portEQueue == IntPtr.Zero)
+            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portEQueue == IntPtr.Zero && this.portEWatchThread == null)
             {
                 if (this.portEDatasChangeCapture != null)
                 {
@@ -944,7 +944,7 @@ namespace CalnoRix
         /// </summary>
         public void PortFWatchStart()
         {
-            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portFQueue == IntPtr.Zero)
+            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portFQueue == IntPtr.Zero && this.portFWatchThread == null)
             {
                 if (this.portFDatasChangeCapture != null)
                 {
@@ -972,7 +972,7 @@ namespace CalnoRix
         /// </summary>
         public void PortGWatchStart()
         {
-            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portGQueue == IntPtr.Zero)
+            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portGQueue == IntPtr.Zero && this.portGWatchThread == null)
             {
                 if (this.portGDatasChangeCapture != null)
                 {
@@ -1000,7 +1000,7 @@ namespace CalnoRix
         /// </summary>
         public void PortHWatchStart()
         {
-            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portHQueue == IntPtr.Zero)
+            if (this.platform == Hardware.NativeDriverLoader.DriverStatus.AUTO && this.portHQueue == IntPtr.Zero && this.portHWatchThread == null)
             {
                 if (this.portHDatasChangeCapture != null)
                 {
@@ -1036,21 +1036,22 @@ namespace CalnoRix
                 portAStopRequested = true;
                 // The watcher may be blocked inside Invoke, waiting for the thread that owns
                 // portAInvoker. When this method runs on that thread, DoEvents handles the
-                // messages already posted once, so that call can return before Join blocks this
-                // thread.
+                // messages already posted, here and while joining, so that call can return.
                 Application.DoEvents();
                 try
                 {
                     if (this.portAWatchThread != null)
                     {
-                        // Join has no timeout. It returns once the watcher loop sees the flag. In
-                        // queue mode that takes up to about 1000 ms plus the time of any handler
-                        // still running.
-                        this.portAWatchThread.Join();
-                        // The watcher sets this event only from its catch blocks. The flag is
-                        // cleared only when that signal arrives within 5000 ms. The event is an
-                        // AutoResetEvent, so a signal left over from an earlier failure is
-                        // consumed here.
+                        // The join ends once the watcher loop sees the flag. In queue mode that
+                        // takes up to about 1000 ms plus the time of any handler still running.
+                        while (!this.portAWatchThread.Join(10))
+                        {
+                            Application.DoEvents();
+                        }
+                        // The watcher sets this event when its loop ends and from its catch
+                        // blocks. The flag is cleared only when that signal arrives within 5000 ms.
+                        // The event is an AutoResetEvent, so a signal left over from an earlier
+                        // failure is consumed here.
                         if (portAStopEvent.WaitOne(5000, true))
                         {
                             portAStopRequested = false;
@@ -1065,10 +1066,9 @@ namespace CalnoRix
                 }
                 finally
                 {
-                    // The driver watch is stopped and the queue closed only if a capture handler
-                    // is subscribed at this moment. This matches the condition Start used only if
-                    // subscriptions have not changed since.
-                    if (this.portADatasChangeCapture != null)
+                    // The driver watch is stopped and the queue closed if a capture handler is
+                    // subscribed at this moment or Start opened a queue in capture mode.
+                    if (this.portADatasChangeCapture != null || this.portAQueue != IntPtr.Zero)
                     {
                         PortAWatchStopEx();
                         if (this.portAQueue != IntPtr.Zero)
@@ -1098,7 +1098,10 @@ namespace CalnoRix
                 {
                     if (this.portBWatchThread != null)
                     {
-                        this.portBWatchThread.Join();
+                        while (!this.portBWatchThread.Join(10))
+                        {
+                            Application.DoEvents();
+                        }
                         if (portBStopEvent.WaitOne(5000, true))
                         {
                             portBStopRequested = false;
@@ -1111,7 +1114,7 @@ namespace CalnoRix
                 }
                 finally
                 {
-                    if (this.portBDatasChangeCapture != null)
+                    if (this.portBDatasChangeCapture != null || this.portBQueue != IntPtr.Zero)
                     {
                         PortBWatchStopEx();
                         if (this.portBQueue != IntPtr.Zero)
@@ -1138,7 +1141,10 @@ namespace CalnoRix
                 {
                     if (this.portCWatchThread != null)
                     {
-                        this.portCWatchThread.Join();
+                        while (!this.portCWatchThread.Join(10))
+                        {
+                            Application.DoEvents();
+                        }
                         if (portCStopEvent.WaitOne(5000, true))
                         {
                             portCStopRequested = false;
@@ -1151,7 +1157,7 @@ namespace CalnoRix
                 }
                 finally
                 {
-                    if (this.portCDatasChangeCapture != null)
+                    if (this.portCDatasChangeCapture != null || this.portCQueue != IntPtr.Zero)
                     {
                         PortCWatchStopEx();
                         if (this.portCQueue != IntPtr.Zero)
@@ -1178,7 +1184,10 @@ namespace CalnoRix
                 {
                     if (this.portDWatchThread != null)
                     {
-                        this.portDWatchThread.Join();
+                        while (!this.portDWatchThread.Join(10))
+                        {
+                            Application.DoEvents();
+                        }
                         if (portDStopEvent.WaitOne(5000, true))
                         {
                             portDStopRequested = false;
@@ -1191,7 +1200,7 @@ namespace CalnoRix
                 }
                 finally
                 {
-                    if (this.portDDatasChangeCapture != null)
+                    if (this.portDDatasChangeCapture != null || this.portDQueue != IntPtr.Zero)
                     {
                         PortDWatchStopEx();
                         if (this.portDQueue != IntPtr.Zero)
@@ -1218,7 +1227,10 @@ namespace CalnoRix
                 {
                     if (this.portEWatchThread != null)
                     {
-                        this.portEWatchThread.Join();
+                        while (!this.portEWatchThread.Join(10))
+                        {
+                            Application.DoEvents();
+                        }
                         if (portEStopEvent.WaitOne(5000, true))
                         {
                             portEStopRequested = false;
@@ -1231,7 +1243,7 @@ namespace CalnoRix
                 }
                 finally
                 {
-                    if (this.portEDatasChangeCapture != null)
+                    if (this.portEDatasChangeCapture != null || this.portEQueue != IntPtr.Zero)
                     {
                         PortEWatchStopEx();
                         if (this.portEQueue != IntPtr.Zero)
@@ -1258,7 +1270,10 @@ namespace CalnoRix
                 {
                     if (this.portFWatchThread != null)
                     {
-                        this.portFWatchThread.Join();
+                        while (!this.portFWatchThread.Join(10))
+                        {
+                            Application.DoEvents();
+                        }
                         if (portFStopEvent.WaitOne(5000, true))
                         {
                             portFStopRequested = false;
@@ -1271,7 +1286,7 @@ namespace CalnoRix
                 }
                 finally
                 {
-                    if (this.portFDatasChangeCapture != null)
+                    if (this.portFDatasChangeCapture != null || this.portFQueue != IntPtr.Zero)
                     {
                         PortFWatchStopEx();
                         if (this.portFQueue != IntPtr.Zero)
@@ -1298,7 +1313,10 @@ namespace CalnoRix
                 {
                     if (this.portGWatchThread != null)
                     {
-                        this.portGWatchThread.Join();
+                        while (!this.portGWatchThread.Join(10))
+                        {
+                            Application.DoEvents();
+                        }
                         if (portGStopEvent.WaitOne(5000, true))
                         {
                             portGStopRequested = false;
@@ -1311,7 +1329,7 @@ namespace CalnoRix
                 }
                 finally
                 {
-                    if (this.portGDatasChangeCapture != null)
+                    if (this.portGDatasChangeCapture != null || this.portGQueue != IntPtr.Zero)
                     {
                         PortGWatchStopEx();
                         if (this.portGQueue != IntPtr.Zero)
@@ -1338,7 +1356,10 @@ namespace CalnoRix
                 {
                     if (this.portHWatchThread != null)
                     {
-                        this.portHWatchThread.Join();
+                        while (!this.portHWatchThread.Join(10))
+                        {
+                            Application.DoEvents();
+                        }
                         if (portHStopEvent.WaitOne(5000, true))
                         {
                             portHStopRequested = false;
@@ -1351,7 +1372,7 @@ namespace CalnoRix
                 }
                 finally
                 {
-                    if (this.portHDatasChangeCapture != null)
+                    if (this.portHDatasChangeCapture != null || this.portHQueue != IntPtr.Zero)
                     {
                         PortHWatchStopEx();
                         if (this.portHQueue != IntPtr.Zero)
@@ -1736,6 +1757,7 @@ namespace CalnoRix
                         portALastData = data;
                     }
                     while (!portAStopRequested);
+                    portAStopEvent.Set();
                     // The loop is do-while, so the port is read at least once even if a stop was
                     // already requested.
                     return;
@@ -1773,6 +1795,7 @@ namespace CalnoRix
                             break;
                     }
                 } while (!portAStopRequested);
+                portAStopEvent.Set();
             }
             catch (TimeoutException)
             {
@@ -1828,6 +1851,7 @@ namespace CalnoRix
                         portBLastData = data;
                     }
                     while (!portBStopRequested);
+                    portBStopEvent.Set();
                     return;
                 }
                 do
@@ -1854,6 +1878,7 @@ namespace CalnoRix
                             break;
                     }
                 } while (!portBStopRequested);
+                portBStopEvent.Set();
             }
             catch (TimeoutException)
             {
@@ -1905,6 +1930,7 @@ namespace CalnoRix
                         portCLastData = data;
                     }
                     while (!portCStopRequested);
+                    portCStopEvent.Set();
                     return;
                 }
                 do
@@ -1931,6 +1957,7 @@ namespace CalnoRix
                             break;
                     }
                 } while (!portCStopRequested);
+                portCStopEvent.Set();
             }
             catch (TimeoutException)
             {
@@ -1982,6 +2009,7 @@ namespace CalnoRix
                         portDLastData = data;
                     }
                     while (!portDStopRequested);
+                    portDStopEvent.Set();
                     return;
                 }
                 do
@@ -2008,6 +2036,7 @@ namespace CalnoRix
                             break;
                     }
                 } while (!portDStopRequested);
+                portDStopEvent.Set();
             }
             catch (TimeoutException)
             {
@@ -2059,6 +2088,7 @@ namespace CalnoRix
                         portELastData = data;
                     }
                     while (!portEStopRequested);
+                    portEStopEvent.Set();
                     return;
                 }
                 do
@@ -2085,6 +2115,7 @@ namespace CalnoRix
                             break;
                     }
                 } while (!portEStopRequested);
+                portEStopEvent.Set();
             }
             catch (TimeoutException)
             {
@@ -2136,6 +2167,7 @@ namespace CalnoRix
                         portFLastData = data;
                     }
                     while (!portFStopRequested);
+                    portFStopEvent.Set();
                     return;
                 }
                 do
@@ -2162,6 +2194,7 @@ namespace CalnoRix
                             break;
                     }
                 } while (!portFStopRequested);
+                portFStopEvent.Set();
             }
             catch (TimeoutException)
             {
@@ -2213,6 +2246,7 @@ namespace CalnoRix
                         portGLastData = data;
                     }
                     while (!portGStopRequested);
+                    portGStopEvent.Set();
                     return;
                 }
                 do
@@ -2239,6 +2273,7 @@ namespace CalnoRix
                             break;
                     }
                 } while (!portGStopRequested);
+                portGStopEvent.Set();
             }
             catch (TimeoutException)
             {
@@ -2290,6 +2325,7 @@ namespace CalnoRix
                         portHLastData = data;
                     }
                     while (!portHStopRequested);
+                    portHStopEvent.Set();
                     return;
                 }
                 do
@@ -2316,6 +2352,7 @@ namespace CalnoRix
                             break;
                     }
                 } while (!portHStopRequested);
+                portHStopEvent.Set();
             }
             catch (TimeoutException)
             {

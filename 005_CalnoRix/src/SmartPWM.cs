@@ -443,7 +443,7 @@ namespace CalnoRix
 		}
 
 		/// <summary>
-		/// Dispose does not call PWMRestore; only this method and the finalizer do.
+		/// Dispose calls this method as well, and the finalizer calls PWMRestore.
 		/// </summary>
 		public void ReleasePWM()
 		{
@@ -499,6 +499,7 @@ namespace CalnoRix
 		{
 			if( disposing )
 			{
+				ReleasePWM();
 				if (components != null) 
 				{
 					components.Dispose();

@@ -211,7 +211,16 @@ namespace CalnoRix
 		}
 		public bool IsPlay()
 		{
-			return Is_Play();
+            try
+            {
+			if (IDKey == DriverStatus.Success)
+				return Is_Play();
+            }
+            catch (Exception Ex)
+            {
+                string Exstring = Ex.ToString();
+            }
+			return false;
 		}
 	}
 }

@@ -135,7 +135,7 @@ namespace CalnoRix.Tests
         }
 
         [Fact]
-        public void WatchDogRaisesItsTimeoutWithItselfAsSender()
+        public void WatchDogRaisesItsTimeoutWithItselfAsSenderAndEndsOnStopOrDispose()
         {
             SmartWatchDog dog = new SmartWatchDog();
             object sender = null;
@@ -146,6 +146,15 @@ namespace CalnoRix.Tests
             dog.Start();
             Assert.True(timedOut.WaitOne(5000));
             Assert.Same(dog, sender);
+            // Stop after the loop has ended on its timeout, or before any Start, returns.
+            Assert.True(System.Threading.Tasks.Task.Run(() => dog.Stop()).Wait(3000));
+            Assert.True(System.Threading.Tasks.Task.Run(() => new SmartWatchDog().Stop()).Wait(3000));
+
+            SmartWatchDog disposed = new SmartWatchDog();
+            disposed.RebootInterval = 100;
+            disposed.Start();
+            disposed.Dispose();
+            Assert.True(UiHelper.Field<Thread>(UiHelper.Field<object>(disposed, "m_Watch"), "watchThread").Join(3000));
         }
     }
 }

@@ -97,9 +97,8 @@ namespace Hardware
 					{
 						powerDriverExtracted = true;			// create flag set -> true
 						// FileMode.Create overwrites any existing file at this path.
-						FileStream f = new FileStream(Licensing.MemoryPatcher.ReadEncryptedString( 252 ), FileMode.Create);
-						f.Write(DYjacxg6rXGHIjXg4M.EmbeddedDriverFiles.IecDriver, 0, DYjacxg6rXGHIjXg4M.EmbeddedDriverFiles.IecDriver.Length);
-						f.Close();
+						using (FileStream f = new FileStream(Licensing.MemoryPatcher.ReadEncryptedString( 252 ), FileMode.Create))
+							f.Write(DYjacxg6rXGHIjXg4M.EmbeddedDriverFiles.IecDriver, 0, DYjacxg6rXGHIjXg4M.EmbeddedDriverFiles.IecDriver.Length);
 					}
 				}
 				catch (Exception ex)
@@ -120,9 +119,8 @@ namespace Hardware
 				if( videoDriverExtracted == false )
 				{
 					videoDriverExtracted = true;			// create flag set -> true
-					FileStream f = new FileStream(Licensing.MemoryPatcher.ReadEncryptedString( 304 ), FileMode.Create);
-					f.Write(DYjacxg6rXGHIjXg4M.EmbeddedDriverFiles.SmartVideoCoreDll, 0, DYjacxg6rXGHIjXg4M.EmbeddedDriverFiles.SmartVideoCoreDll.Length);
-					f.Close();
+					using (FileStream f = new FileStream(Licensing.MemoryPatcher.ReadEncryptedString( 304 ), FileMode.Create))
+						f.Write(DYjacxg6rXGHIjXg4M.EmbeddedDriverFiles.SmartVideoCoreDll, 0, DYjacxg6rXGHIjXg4M.EmbeddedDriverFiles.SmartVideoCoreDll.Length);
 				}
 			}
 			catch (Exception ex2)
