@@ -112,6 +112,7 @@ namespace CalnoRix
 
         public override string Text
         {
+            get { return text ?? ""; }
             set
             {
                 // Blank or whitespace-only text is stored as null, so null and blank compare equal
@@ -330,13 +331,13 @@ namespace CalnoRix
             }
         }
         /// <summary>
-        /// base runs first so MouseDown subscribers still get the event. TouchPanelClient is not
-        /// null-checked here, so it must be set before any press.
+        /// base runs first so MouseDown subscribers still get the event. Without a touch panel
+        /// client a press acts as with the client's default effect.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs o)
         {
             base.OnMouseDown(o);
-            if (commonIN.TouchPanelClient.Effect)
+            if (commonIN.TouchPanelClient == null || commonIN.TouchPanelClient.Effect)
             {
                 PressAt(o.X, o.Y);
             }

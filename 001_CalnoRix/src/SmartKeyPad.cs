@@ -149,13 +149,14 @@ namespace CalnoRix
         }
         /// <summary>
         /// Setting a target rewrites its text through LableSetTextChange, which keeps the selection
-        /// and moves focus to it. Every set adds another KeyDown handler, so setting the same box
-        /// twice raises OnLabelKeyDown twice per key.
+        /// and moves focus to it. The previous target's KeyDown handler is removed first, so each
+        /// key raises OnLabelKeyDown once, from the current target only.
         /// </summary>
         public Control TargetInputObject
         {
             set
             {
+                if (m_Opts_InputTarget != null) m_Opts_InputTarget.KeyDown -= new System.Windows.Forms.KeyEventHandler(InputCo_KeyDown);
                 m_Opts_InputTarget = value;
                 this.LableSetTextChange(m_Opts_InputTarget.Text);
 
@@ -332,7 +333,8 @@ namespace CalnoRix
                     if ((bool)oKeyInfo[INDEXTextVisibleState] == true)
                     {
                         //------버튼 글자로 그림
-                        e.Graphics.DrawString(oKeyInfo[INDEXKeyText].ToString(), m_Opts_KeyTextFont, new SolidBrush(m_Opts_KeyTextColor), x, y);
+                        using (SolidBrush brush = new SolidBrush(m_Opts_KeyTextColor))
+                            e.Graphics.DrawString(oKeyInfo[INDEXKeyText].ToString(), m_Opts_KeyTextFont, brush, x, y);
                     }
                 }
             }

@@ -297,7 +297,7 @@ namespace CalnoRix
 
         public void ReDraw()
         {
-            genTextLocation(this.CreateGraphics(), new SizeF());
+            using (Graphics g = this.CreateGraphics()) genTextLocation(g, new SizeF());
             base.Invalidate();
         }
 
@@ -320,8 +320,8 @@ namespace CalnoRix
         }
 
         /// <summary>
-        /// This is guarded by isDispose so repeated calls return early. Only the paint subscription
-        /// is released before base disposal.
+        /// This is guarded by isDispose so repeated calls return early. The paint subscription and
+        /// the cached buffer are released before base disposal.
         /// </summary>
         protected override void Dispose(bool o)
         {
@@ -333,6 +333,7 @@ namespace CalnoRix
                 innerPictureBox_.Paint -= new PaintEventHandler(InnerPictureBox_Paint);
                 innerPictureBox_ = null;
             }
+            if (o && backImage != null) backImage.Dispose();
             base.Dispose(o);
         }
     }

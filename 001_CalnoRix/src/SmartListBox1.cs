@@ -157,7 +157,7 @@ namespace CalnoRix
                 // Saving and restoring keeps the translation from shifting the fill and outline
                 // drawn below.
                 GraphicsState gs = e.Graphics.Save();
-                e.Graphics.TranslateTransform(-Parent.Left, -Parent.Top);
+                e.Graphics.TranslateTransform(-Left, -Top);
                 InvokePaintBackground(Parent, e);
                 e.Graphics.Restore(gs);
             }
@@ -166,8 +166,8 @@ namespace CalnoRix
 
 
             SetupNewGraphicsPath(ref mx, mBorderSize);
-            e.Graphics.FillPath(new SolidBrush(mBackColor), mx);
-            e.Graphics.DrawPath(new Pen(mBorderColor, mBorderWidth), mx);
+            using (SolidBrush brush = new SolidBrush(mBackColor)) e.Graphics.FillPath(brush, mx);
+            using (Pen pen = new Pen(mBorderColor, mBorderWidth)) e.Graphics.DrawPath(pen, mx);
         }
 
         protected override void OnResize(EventArgs e)
@@ -198,6 +198,7 @@ namespace CalnoRix
 
         protected override void OnDoubleClick(EventArgs e)
         {
+            base.OnDoubleClick(e);
             lab_Index = (int)0 + ViewStartItemIndex * mItemOffsetGap;
             SetListSelect(0, 0);
             base.Focus();
@@ -205,6 +206,7 @@ namespace CalnoRix
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            base.OnMouseDown(e);
             base.Focus();
         }
 

@@ -16,6 +16,7 @@ namespace CalnoRix
         /// </summary>
         public CDialogResult CtDialogResult { get { return _CtDialogResult; } }
         CDialogResult _CtDialogResult;
+        bool _GradientErrorShown;
 
         protected override void Dispose(bool disposing)
         {
@@ -257,8 +258,16 @@ namespace CalnoRix
                 {
 
 
-                    // Errors are shown in a message box instead of escaping the paint handler.
-                    MessageBox.Show(ex.Message);
+                    // Errors are shown in a message box, once, instead of escaping the paint handler.
+                    if (!_GradientErrorShown)
+                    {
+                        _GradientErrorShown = true;
+                        MessageBox.Show(ex.Message);
+                    }
+                }
+                finally
+                {
+                    e.Graphics.ReleaseHdc();
                 }
             }
         }

@@ -76,10 +76,10 @@ namespace CalnoRix
         /// <summary> Property III IsStart :슬레이브 수신 여유부를 읽기 전용으로 제공한다  </summary>
         public bool IsStart
         {
-            // Returns the exit flag, which is false after Start and true after End.
+            // True after Start and false after End: the exit flag, inverted.
             get
             {
-                return _Opt_ExitCode;
+                return !_Opt_ExitCode;
             }
         }
         #endregion
@@ -254,8 +254,8 @@ namespace CalnoRix
         public void Start()
         {
             // The port is closed while the receive thread starts and reopened only if it was open
-            // before, so a closed port stays closed. Calling Start again without End starts
-            // another thread.
+            // before, so a closed port stays closed. Calling Start again without End does nothing.
+            if (!_Opt_ExitCode) return;
             bool DLLStatus = ModbusSerialPort.IsOpen;
             ModbusSerialPort.Close();
 
@@ -350,7 +350,7 @@ namespace CalnoRix
                 default:
                     SendBytes = new byte[5];
                     SendBytes[0] = (byte)SerialSlaveID;
-                    SendBytes[1] = (byte)((int)PRESETMULTIPLEREGISTERSCODE.FUNCID + 0x80);
+                    SendBytes[1] = (byte)(ExceptionResponseInfo.FunctionCode + 0x80);
                     SendBytes[2] = (byte)ExceptionResponseInfo.ExceptionCode;
                     SendBytes[3] = (byte)ExceptionResponseInfo.CrcHi;
                     SendBytes[4] = (byte)ExceptionResponseInfo.CrcLo;

@@ -70,7 +70,7 @@ namespace CalnoRix
             if (Parent != null)
             {
                 GraphicsState gs = e.Graphics.Save();
-                e.Graphics.TranslateTransform(-Parent.Left, -Parent.Top);
+                e.Graphics.TranslateTransform(-Left, -Top);
                 InvokePaintBackground(Parent, e);
                 e.Graphics.Restore(gs);
             }
@@ -89,6 +89,7 @@ namespace CalnoRix
             font = new Font("Arial", 10, FontStyle.Regular);
             textSize = dcv.MeasureString(text, font);
             dcv.DrawString(Convert.ToString(text), font, Brushes.White, (Width - textSize.Width) / 2, (Height - textSize.Height) / 2);
+            font.Dispose();
 
             contextForScreen.FillRectangle(Brushes.Beige, 0, 55, 40, 9);
             calculateAndDrawPercentage(ref rect, ref size);

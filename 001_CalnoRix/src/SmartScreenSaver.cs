@@ -306,8 +306,10 @@ namespace CalnoRix
         {
             if (disposing == true)
             {
-                // The timer thread is stopped first, then the saver, and the hook is released
-                // last.
+                // The saver is stopped first (which re-arms the timer), then the timer thread,
+                // and the hook is released last.
+                Stop();
+
                 this.TimerSetThreadThread = false;
 
                 if (this.TimerThreadRun != null)
@@ -319,8 +321,6 @@ namespace CalnoRix
                     }
                 }
                 this.TimerThreadRun = null;
-
-                Stop();
 
                 oCMouseHookCore.Release();
 

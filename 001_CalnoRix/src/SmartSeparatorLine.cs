@@ -103,6 +103,7 @@ namespace CalnoRix
 
             SolidBrush br = new SolidBrush(BackColor);
             e.Graphics.FillRectangle(br, ClientRectangle);
+            br.Dispose();
 
             // Each width is truncated before adding. Example: 1.5 and 1.5 give 1 + 1 = 2. A total
             // of 0 becomes 1, so the control never collapses to zero size.
@@ -142,6 +143,7 @@ namespace CalnoRix
         void OnResize_Panel(object sender, System.EventArgs e)
         {
             // A zero width or height makes the Bitmap constructor throw.
+            if (bufferedImage != null) bufferedImage.Dispose();
             bufferedImage = new Bitmap(this.Width, this.Height);
 
             this.Invalidate();

@@ -22,10 +22,14 @@ namespace CalnoRix
             splashSetLine = new SplashSetLine();
         }
 
-        /// <summary>Shows the image as a splash on the calling thread until Finished closes it.</summary>
-        private static void DesktopSplashStart(object image)
+        /// <summary>
+        /// Shows the image (with its Left, Top and animation interval, in that order after it) as a
+        /// splash on the calling thread until Finished closes it.
+        /// </summary>
+        private static void DesktopSplashStart(object splash)
         {
-            form_splash = new SplashSetLine { BackgroundImage = (Image)image };
+            object[] args = (object[])splash;
+            form_splash = new SplashSetLine { BackgroundImage = (Image)args[0], Left = (int)args[1], Top = (int)args[2], AnimateInterval = (int)args[3] };
             Application.Run(form_splash);
         }
 

@@ -43,9 +43,9 @@ namespace CalnoRix
         }
 
         /// <summary>
-        /// This reads the current Left and Top, so set those first. A later Left or Top set
-        /// overwrites the result, and false changes nothing. Example: Left 100 on an 800-pixel-wide
-        /// screen gives 100 + (800 - 100) / 2 - 10 = 440.
+        /// Centers the splash by its current size, so set the image first. A later Left or Top set
+        /// overwrites the result, and false changes nothing. Example: a 200-pixel-wide splash on an
+        /// 800-pixel-wide screen gives Left (800 - 200) / 2 = 300.
         /// </summary>
         public bool CenterPosition
         {
@@ -56,11 +56,11 @@ namespace CalnoRix
 
                 if (CenterPosition == true)
                 {
-                    int WidthPosition = (Screen.PrimaryScreen.Bounds.Width - splashSetLine.Left) / 2;
-                    int HeightPosition = (Screen.PrimaryScreen.Bounds.Height - splashSetLine.Top) / 2;
+                    int WidthPosition = (Screen.PrimaryScreen.Bounds.Width - splashSetLine.Width) / 2;
+                    int HeightPosition = (Screen.PrimaryScreen.Bounds.Height - splashSetLine.Height) / 2;
 
-                    splashSetLine.Left = splashSetLine.Left + WidthPosition - 10;
-                    splashSetLine.Top = splashSetLine.Top + HeightPosition - 10;
+                    splashSetLine.Left = WidthPosition;
+                    splashSetLine.Top = HeightPosition;
                 }
             }
         }
@@ -88,7 +88,7 @@ namespace CalnoRix
         {
             Thread aThread;
             aThread = new Thread(DesktopSplashStart);
-            aThread.Start(imagePathName);
+            aThread.Start(new object[] { imagePathName, Left, Top, InterVal });
         }
         /// <summary>
         /// Uses Top 0 and an interval of 250.
@@ -106,7 +106,7 @@ namespace CalnoRix
 
             Thread aThread;
             aThread = new Thread(DesktopSplashStart);
-            aThread.Start(images);
+            aThread.Start(new object[] { images, Left, Top, InterVal });
         }
         public static void Start(string imagePathName, int Left)
         {

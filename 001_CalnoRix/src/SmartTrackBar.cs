@@ -88,7 +88,7 @@ namespace CalnoRix
         /// <summary>
         /// The arc sizes and hdc are ignored. The path always receives a plain rectangle.
         /// </summary>
-        protected void RoundRects(IntPtr hdc, int x, int y, int arcWidth, int width, int height, int arcHeight) { GraphicsPath path = this.mOptionState == 1 ? new GraphicsPath() : this.mx; path.Reset(); path.AddRectangle(new Rectangle(x, y, width, height)); this.mx = path; }
+        protected void RoundRects(IntPtr hdc, int x, int y, int arcWidth, int width, int height, int arcHeight) { GraphicsPath path = this.mOptionState == 1 ? new GraphicsPath() : this.mx; path.Reset(); path.AddRectangle(new Rectangle(x, y, width, height)); if (this.mx != null && this.mx != path) this.mx.Dispose(); this.mx = path; }
         protected void RoundRects_Designed(IntPtr hdc, int x, int y, int arcWidth, int width, int height, int arcHeight) { }
         /// <summary>
         /// This changes the shared pen in place, so everything drawing with it afterwards gets this

@@ -470,6 +470,7 @@ namespace CalnoRix
                 case bn.VERTICAL:
                     HLabel.Visible = false;
                     VLabel.Visible = true;
+                    IncBut.Visible = true;
                     DecBut.Visible = false;
                     IncBut.Dock = DockStyle.Top;
                     Filter.Dock = DockStyle.Fill;
@@ -478,6 +479,7 @@ namespace CalnoRix
                 case bn.VERTICAL_INV:
                     HLabel.Visible = false;
                     VLabel.Visible = true;
+                    DecBut.Visible = true;
                     IncBut.Visible = false;
                     // Filter is undocked while its alignment changes, then docked again as Fill
                     // below.
@@ -491,6 +493,8 @@ namespace CalnoRix
                 case bn.HORIZONTAL:
                     HLabel.Visible = true;
                     VLabel.Visible = false;
+                    IncBut.Visible = true;
+                    DecBut.Visible = true;
                     HLabel.Dock = DockStyle.Left;
                     DecBut.Dock = DockStyle.Right;
                     IncBut.Dock = DockStyle.Left;
@@ -499,6 +503,8 @@ namespace CalnoRix
                 case bn.HORIZONTAL_INV:
                     HLabel.Visible = true;
                     VLabel.Visible = false;
+                    IncBut.Visible = true;
+                    DecBut.Visible = true;
                     HLabel.Dock = DockStyle.Left;
                     DecBut.Dock = DockStyle.Left;
                     IncBut.Dock = DockStyle.Right;

@@ -100,6 +100,7 @@ namespace CalnoRix.Tests
             box.BackColor = Color.White;
             box.ForeColor = Color.Black;
             box.Text = "Check";
+            Assert.Equal("Check", box.Text);
             box.CheckBoxCheckColor = Color.Red;
             box.CheckBoxSymbolSize = 14;
             Control check = box.Controls[0];
@@ -110,6 +111,13 @@ namespace CalnoRix.Tests
             box.Checked = false;
             Assert.False(markShown());
             Assert.False(Extent(Draw(box), Dark).IsEmpty);
+
+            // Without a touch panel client, a press still toggles.
+            MultiTouch.Packets.TouchPanelClient client = MultiTouch.Packets.commonIN.TouchPanelClient;
+            MultiTouch.Packets.commonIN.TouchPanelClient = null;
+            try { UiHelper.Raise(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 60, 12, 0)); }
+            finally { MultiTouch.Packets.commonIN.TouchPanelClient = client; }
+            Assert.True(markShown());
         }
 
         [Fact]

@@ -47,7 +47,7 @@ namespace CalnoRix.Tests
             m_Slave.ProtocolType = SLAVEPROTOCOLTYPE.ModbusRTU;
             m_Slave.Start();
             Wait(() => m_Slave.IsOpen);
-            Assert.False(m_Slave.IsStart);
+            Assert.True(m_Slave.IsStart);
 
             byte[] request = { 0x07, 0x03, 0x00, 0x00, 0x00, 0x01, 0x84, 0x6C };
             m_Master.Write(request, 0, request.Length);
@@ -68,9 +68,13 @@ namespace CalnoRix.Tests
             byte[] response = new byte[5];
             for (int read = 0; read < 5; ) read += m_Master.Read(response, read, 5 - read);
             Assert.Equal(new byte[] { 0x07, 0x83, 0x02, 0xAB, 0xCD }, response);
+            // A function code the slave has no case for goes out as its own code plus 0x80.
+            m_Slave.SendExceptionResponse(new SmartModbusSlave.EXCEPTIONRESPONSEINFO { FunctionCode = 0x2B, ExceptionCode = 0x01, CrcHi = 0xAB, CrcLo = 0xCD });
+            for (int read = 0; read < 5; ) read += m_Master.Read(response, read, 5 - read);
+            Assert.Equal(new byte[] { 0x07, 0xAB, 0x01, 0xAB, 0xCD }, response);
 
             m_Slave.End();
-            Assert.True(m_Slave.IsStart);
+            Assert.False(m_Slave.IsStart);
             Wait(() => ended);
             Assert.True(ended);
         }

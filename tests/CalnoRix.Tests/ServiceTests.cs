@@ -45,10 +45,12 @@ namespace CalnoRix.Tests
             Assert.True(shown.Visible);
             Assert.Equal(new Size(120, 80), shown.ClientSize);
             Assert.Equal(30, shown.Left);
+            splash.CenterPosition = true;
+            Assert.Equal(new Point((Screen.PrimaryScreen.Bounds.Width - 120) / 2, (Screen.PrimaryScreen.Bounds.Height - 80) / 2), shown.Location);
             splash.Finish();
             Assert.False(shown.Visible);
 
-            SmartSplash.Start(path, 0);
+            SmartSplash.Start(path, 40, 20, 60);
             Form desktop = null;
             for (int i = 0; i < 100 && (desktop == null || !desktop.Visible); i++)
             {
@@ -56,6 +58,8 @@ namespace CalnoRix.Tests
                 desktop = UiHelper.Field<Form>(typeof(SmartSplash), "form_splash");
             }
             Assert.True(desktop.Visible);
+            Assert.Equal(new Point(40, 20), desktop.Location);
+            Assert.Equal(60, UiHelper.Field<System.Windows.Forms.Timer>(desktop, "m_Animate").Interval);
             desktop.Invoke((Action)SmartSplash.Finished);
             for (int i = 0; i < 100 && desktop.Visible; i++) Thread.Sleep(20);
             Assert.False(desktop.Visible);
@@ -116,6 +120,11 @@ namespace CalnoRix.Tests
                 Assert.True(PumpUntil(() => saver.IsScreensaverState, 4000), "re-armed");
                 saver.ScreenSaverTimeoutSec = 0;
                 Assert.False(saver.IsScreensaverState);
+                // Disposed while active, it leaves no idle timer running.
+                saver.ScreenSaverTimeoutSec = 1;
+                Assert.True(PumpUntil(() => saver.IsScreensaverState, 4000), "armed again");
+                saver.Dispose();
+                Assert.Null(UiHelper.Field<Thread>(saver, "TimerThreadRun"));
             }
         }
 
