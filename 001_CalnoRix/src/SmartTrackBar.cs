@@ -121,7 +121,7 @@ namespace CalnoRix
             if (Parent != null)
             {
                 GraphicsState gs = e.Graphics.Save();
-                e.Graphics.TranslateTransform(-Parent.Left, -Parent.Top);
+                e.Graphics.TranslateTransform(-Left, -Top);
                 InvokePaintBackground(Parent, e);
                 e.Graphics.Restore(gs);
             }

@@ -162,6 +162,11 @@ namespace CalnoRix.Tests
         public void TrackBarFollowsValueClicksAndDrags()
         {
             SmartTrackBar track = Place(new SmartTrackBar(), new Rectangle(10, 230, 320, 30));
+            // The parent's background shows through from the track bar's own place in it.
+            Bitmap back = new Bitmap(400, 300);
+            using (Graphics g = Graphics.FromImage(back)) g.FillRectangle(Brushes.Blue, 10, 230, 320, 30);
+            m_Panel.BackgroundImage = back;
+            Assert.Equal(Color.Blue.ToArgb(), Draw(track).GetPixel(track.Width - 3, 2).ToArgb());
             track.BarFillColor = Color.Red;
             track.Value = 50;
             Rectangle fill = Extent(Draw(track), c => c.R > 200 && c.G < 50 && c.B < 50);
