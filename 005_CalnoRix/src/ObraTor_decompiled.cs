@@ -18,7 +18,6 @@ namespace CalnoRix
     private Thread watchThread;
     private bool stopRequested;
     private bool debugMode;
-    private static AutoResetEvent stoppedEvent;
     private EventHandler timeOutHandler;
     private Hardware.NativeDriverLoader.DriverStatus driverStatus;
     internal static int MethodType;
@@ -162,7 +161,6 @@ namespace CalnoRix
           Thread.Sleep(950);
         }
         while (!this.stopRequested);
-        SmartWatchDog.stoppedEvent.Set();
       }
       catch (Exception ex)
       {
@@ -216,7 +214,6 @@ namespace CalnoRix
 
     static SmartWatchDog()
     {
-      SmartWatchDog.stoppedEvent = new AutoResetEvent(false);
       SmartWatchDog.MethodType = 0;
       SmartWatchDog.AccessMode = 0;
       SmartWatchDog.DeviceType = 257;

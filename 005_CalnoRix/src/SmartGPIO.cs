@@ -711,8 +711,8 @@ namespace CalnoRix
             }
         }
         /// <summary>
-        /// No null check. Only a notifier built when a capture handler existed at thread start
-        /// calls this; if that handler is removed later, the call has no target.
+        /// Only a notifier built when a capture handler existed at thread start calls this; if that
+        /// handler is removed later, the call raises nothing and the watcher goes on.
         /// </summary>
         private void RaisePortADatasChangeCapture(int portDatas) { if (portADatasChangeCapture != null) portADatasChangeCapture(portDatas); }
         private void RaisePortBDatasChange(int portDatas)
