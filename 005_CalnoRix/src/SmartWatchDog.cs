@@ -72,20 +72,19 @@ namespace CalnoRix
 
     public bool GetHardwareWatchEnable()
     {
-      int num = 0;
-      int int32 = Convert.ToInt32(Registry.GetValue(Licensing.MemoryPatcher.ReadEncryptedString(1006), Licensing.MemoryPatcher.ReadEncryptedString(1090), (object) num));
+      int enabled = Convert.ToInt32(Registry.GetValue(Licensing.MemoryPatcher.ReadEncryptedString(1006), Licensing.MemoryPatcher.ReadEncryptedString(1090), 0));
       // A missing value falls back to 0, so only a stored 1 reads as enabled.
-      return int32 == 1;
+      return enabled == 1;
     }
 
     public void SetHardwareWatchEnable(bool bEnable)
     {
-      int num;
+      int enabled;
       if (bEnable)
-        num = 1;
+        enabled = 1;
       else
-        num = 0;
-      Registry.SetValue(Licensing.MemoryPatcher.ReadEncryptedString(1006), Licensing.MemoryPatcher.ReadEncryptedString(1090), (object) num);
+        enabled = 0;
+      Registry.SetValue(Licensing.MemoryPatcher.ReadEncryptedString(1006), Licensing.MemoryPatcher.ReadEncryptedString(1090), enabled);
       // Flushed right after the write so the setting is committed before any abrupt reboot.
       SmartWatchDog.RegFlushKey(2147483650U);
     }
@@ -154,7 +153,7 @@ namespace CalnoRix
           {
             // Raised on the watch thread with a null sender, before the reboot attempt.
             if (this.timeOutHandler != null)
-              this.timeOutHandler((object) null, new EventArgs());
+              this.timeOutHandler(null, new EventArgs());
             this.Reboot();
             return;
           }
@@ -183,7 +182,7 @@ namespace CalnoRix
         return;
       if (!this.debugMode)
       {
-        SmartWatchDog.SetSystemPowerState((string) null, 8388608, 4096);
+        SmartWatchDog.SetSystemPowerState(null, 8388608, 4096);
       }
       else
       {
@@ -191,7 +190,7 @@ namespace CalnoRix
         // loop has already returned, watching ends until Start is called again.
         if (MessageBox.Show(Licensing.MemoryPatcher.ReadEncryptedString(1106), Licensing.MemoryPatcher.ReadEncryptedString(1196), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
           return;
-        SmartWatchDog.SetSystemPowerState((string) null, 8388608, 4096);
+        SmartWatchDog.SetSystemPowerState(null, 8388608, 4096);
       }
     }
 
