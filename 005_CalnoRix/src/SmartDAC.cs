@@ -46,7 +46,7 @@ namespace CalnoRix
             {
                 string Exstring = Ex.ToString();
             }
-			DAC_Speed = DACOUTCHANNEL.DAC_CHANNEL1;
+			DAC_Channel = DACOUTCHANNEL.DAC_CHANNEL1;
 		}
 	
 		public SmartDAC(System.ComponentModel.IContainer container)
@@ -71,23 +71,23 @@ namespace CalnoRix
             {
                 string Exstring = Ex.ToString();
             }
-			DAC_Speed = DACOUTCHANNEL.DAC_CHANNEL1; 
+			DAC_Channel = DACOUTCHANNEL.DAC_CHANNEL1; 
 		}
         private DriverStatus IDKey;
-		private DACOUTCHANNEL DAC_Speed;
+		private DACOUTCHANNEL DAC_Channel;
 		
 		// property ChannelSelect
 		public DACOUTCHANNEL ChannelSelect 
 		{
 			get
 			{
-				return DAC_Speed;
+				return DAC_Channel;
 			}
 			set
 			{
 				// This only picks the address for the next output; nothing is sent on the bus
 				// here.
-				DAC_Speed = value;
+				DAC_Channel = value;
 			}
 		}
 		
@@ -101,7 +101,7 @@ namespace CalnoRix
             System.Threading.Thread.Sleep(0);
             if (IDKey == DriverStatus.Success)
             {
-                byte bAddress = Convert.ToByte(DAC_Speed);
+                byte bAddress = Convert.ToByte(DAC_Channel);
                 // Only the low 16 bits are sent, high byte first. For example, 40000 (0x9C40) goes
                 // out as 0x9C and then 0x40. The stop signal is sent whatever Write_Byte returns.
                 byte FirData = (byte)((iOutData & 0xff00) >> 8);
@@ -122,7 +122,7 @@ namespace CalnoRix
         public void DAC_OutPut(DACOUTCHANNEL outSelectCh, int iOutData)
         {
             // The chosen channel stays selected after this call returns.
-            DAC_Speed = outSelectCh;
+            DAC_Channel = outSelectCh;
             DAC_OutPut(iOutData);
         }
         /// <summary>

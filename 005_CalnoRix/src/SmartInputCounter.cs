@@ -400,44 +400,44 @@ namespace CalnoRix
 			/// marshalled as 4-byte Win32 BOOL values.
 			/// </summary>
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_Initial",SetLastError=true)]
-			private static extern bool InputCounterA1_Initial(int p0);
+			private static extern bool InputCounterA1_Initial(int iSpeed);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_Firmware",SetLastError=true)]
 			private static extern int InputCounterA1_Firmware();
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_SetMode",SetLastError=true)]
-			private static extern bool InputCounterA1_SetMode(int p0);
+			private static extern bool InputCounterA1_SetMode(int iMode);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_GetMode",SetLastError=true)]
 			private static extern int InputCounterA1_GetMode();
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_ReadCounter32",SetLastError=true)]
-			private static extern bool InputCounterA1_ReadCounter32(int p0, ref UInt32 p1);
+			private static extern bool InputCounterA1_ReadCounter32(int iPin, ref UInt32 u32Counter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_ReadCounter64",SetLastError=true)]
-			private static extern bool InputCounterA1_ReadCounter64(int p0, ref UInt64 p1);
+			private static extern bool InputCounterA1_ReadCounter64(int iPin, ref UInt64 u64Counter);
 
 			/// <summary>
 			/// The reset entry points return nothing, so a failed reset cannot be detected from
 			/// here.
 			/// </summary>
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_ResetCounter",SetLastError=true)]
-			private static extern void InputCounterA1_ResetCounter(int p0);
+			private static extern void InputCounterA1_ResetCounter(int iPin);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_PauseCounter",SetLastError=true)]
-			private static extern void InputCounterA1_PauseCounter(int p0, int p1);
+			private static extern void InputCounterA1_PauseCounter(int iPin, int iPause);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_ReadPinStatus",SetLastError=true)]
-			private static extern int InputCounterA1_ReadPinStatus(int p0);
+			private static extern int InputCounterA1_ReadPinStatus(int iPin);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_ReadEncoderCounter",SetLastError=true)]
-			private static extern bool InputCounterA1_ReadEncoderCounter(int p0, ref Int32 p1);
+			private static extern bool InputCounterA1_ReadEncoderCounter(int iChannel, ref Int32 iCounter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_ResetEncoderCounter",SetLastError=true)]
-			private static extern void InputCounterA1_ResetEncoderCounter(int p0);
+			private static extern void InputCounterA1_ResetEncoderCounter(int iChannel);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA1_SetCounterDataWidth",SetLastError=true)]
-			private static extern bool InputCounterA1_SetCounterDataWidth(int p0);
+			private static extern bool InputCounterA1_SetCounterDataWidth(int iWidth);
 
 
 
@@ -721,40 +721,40 @@ namespace CalnoRix
 			#region DLL_Functions
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_Initial",SetLastError=true)]
-			private static extern bool InputCounterA2_Initial(int p0);
+			private static extern bool InputCounterA2_Initial(int iSpeed);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_Firmware",SetLastError=true)]
 			private static extern int InputCounterA2_Firmware();
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_SetMode",SetLastError=true)]
-			private static extern bool InputCounterA2_SetMode(int p0);
+			private static extern bool InputCounterA2_SetMode(int iMode);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_GetMode",SetLastError=true)]
 			private static extern int InputCounterA2_GetMode();
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_ReadCounter32",SetLastError=true)]
-			private static extern bool InputCounterA2_ReadCounter32(int p0, ref UInt32 p1);
+			private static extern bool InputCounterA2_ReadCounter32(int iPin, ref UInt32 u32Counter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_ReadCounter64",SetLastError=true)]
-			private static extern bool InputCounterA2_ReadCounter64(int p0, ref UInt64 p1);
+			private static extern bool InputCounterA2_ReadCounter64(int iPin, ref UInt64 u64Counter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_ResetCounter",SetLastError=true)]
-			private static extern void InputCounterA2_ResetCounter(int p0);
+			private static extern void InputCounterA2_ResetCounter(int iPin);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_PauseCounter",SetLastError=true)]
-			private static extern void InputCounterA2_PauseCounter(int p0, int p1);
+			private static extern void InputCounterA2_PauseCounter(int iPin, int iPause);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_ReadPinStatus",SetLastError=true)]
-			private static extern int InputCounterA2_ReadPinStatus(int p0);
+			private static extern int InputCounterA2_ReadPinStatus(int iPin);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_ReadEncoderCounter",SetLastError=true)]
-			private static extern bool InputCounterA2_ReadEncoderCounter(int p0, ref Int32 p1);
+			private static extern bool InputCounterA2_ReadEncoderCounter(int iChannel, ref Int32 iCounter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_ResetEncoderCounter",SetLastError=true)]
-			private static extern void InputCounterA2_ResetEncoderCounter(int p0);
+			private static extern void InputCounterA2_ResetEncoderCounter(int iChannel);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterA2_SetCounterDataWidth",SetLastError=true)]
-			private static extern bool InputCounterA2_SetCounterDataWidth(int p0);
+			private static extern bool InputCounterA2_SetCounterDataWidth(int iWidth);
 
 			#endregion
 		}
@@ -1036,40 +1036,40 @@ namespace CalnoRix
 			#region DLL_Functions
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_Initial",SetLastError=true)]
-			private static extern bool InputCounterB1_Initial(int p0);
+			private static extern bool InputCounterB1_Initial(int iSpeed);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_Firmware",SetLastError=true)]
 			private static extern int InputCounterB1_Firmware();
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_SetMode",SetLastError=true)]
-			private static extern bool InputCounterB1_SetMode(int p0);
+			private static extern bool InputCounterB1_SetMode(int iMode);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_GetMode",SetLastError=true)]
 			private static extern int InputCounterB1_GetMode();
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_ReadCounter32",SetLastError=true)]
-			private static extern bool InputCounterB1_ReadCounter32(int p0, ref UInt32 p1);
+			private static extern bool InputCounterB1_ReadCounter32(int iPin, ref UInt32 u32Counter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_ReadCounter64",SetLastError=true)]
-			private static extern bool InputCounterB1_ReadCounter64(int p0, ref UInt64 p1);
+			private static extern bool InputCounterB1_ReadCounter64(int iPin, ref UInt64 u64Counter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_ResetCounter",SetLastError=true)]
-			private static extern void InputCounterB1_ResetCounter(int p0);
+			private static extern void InputCounterB1_ResetCounter(int iPin);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_PauseCounter",SetLastError=true)]
-			private static extern void InputCounterB1_PauseCounter(int p0, int p1);
+			private static extern void InputCounterB1_PauseCounter(int iPin, int iPause);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_ReadPinStatus",SetLastError=true)]
-			private static extern int InputCounterB1_ReadPinStatus(int p0);
+			private static extern int InputCounterB1_ReadPinStatus(int iPin);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_ReadEncoderCounter",SetLastError=true)]
-			private static extern bool InputCounterB1_ReadEncoderCounter(int p0, ref Int32 p1);
+			private static extern bool InputCounterB1_ReadEncoderCounter(int iChannel, ref Int32 iCounter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_ResetEncoderCounter",SetLastError=true)]
-			private static extern void InputCounterB1_ResetEncoderCounter(int p0);
+			private static extern void InputCounterB1_ResetEncoderCounter(int iChannel);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB1_SetCounterDataWidth",SetLastError=true)]
-			private static extern bool InputCounterB1_SetCounterDataWidth(int p0);
+			private static extern bool InputCounterB1_SetCounterDataWidth(int iWidth);
 
 			#endregion
 		}
@@ -1351,40 +1351,40 @@ namespace CalnoRix
 			#region DLL_Functions
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_Initial",SetLastError=true)]
-			private static extern bool InputCounterB2_Initial(int p0);
+			private static extern bool InputCounterB2_Initial(int iSpeed);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_Firmware",SetLastError=true)]
 			private static extern int InputCounterB2_Firmware();
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_SetMode",SetLastError=true)]
-			private static extern bool InputCounterB2_SetMode(int p0);
+			private static extern bool InputCounterB2_SetMode(int iMode);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_GetMode",SetLastError=true)]
 			private static extern int InputCounterB2_GetMode();
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_ReadCounter32",SetLastError=true)]
-			private static extern bool InputCounterB2_ReadCounter32(int p0, ref UInt32 p1);
+			private static extern bool InputCounterB2_ReadCounter32(int iPin, ref UInt32 u32Counter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_ReadCounter64",SetLastError=true)]
-			private static extern bool InputCounterB2_ReadCounter64(int p0, ref UInt64 p1);
+			private static extern bool InputCounterB2_ReadCounter64(int iPin, ref UInt64 u64Counter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_ResetCounter",SetLastError=true)]
-			private static extern void InputCounterB2_ResetCounter(int p0);
+			private static extern void InputCounterB2_ResetCounter(int iPin);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_PauseCounter",SetLastError=true)]
-			private static extern void InputCounterB2_PauseCounter(int p0, int p1);
+			private static extern void InputCounterB2_PauseCounter(int iPin, int iPause);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_ReadPinStatus",SetLastError=true)]
-			private static extern int InputCounterB2_ReadPinStatus(int p0);
+			private static extern int InputCounterB2_ReadPinStatus(int iPin);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_ReadEncoderCounter",SetLastError=true)]
-			private static extern bool InputCounterB2_ReadEncoderCounter(int p0, ref Int32 p1);
+			private static extern bool InputCounterB2_ReadEncoderCounter(int iChannel, ref Int32 iCounter);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_ResetEncoderCounter",SetLastError=true)]
-			private static extern void InputCounterB2_ResetEncoderCounter(int p0);
+			private static extern void InputCounterB2_ResetEncoderCounter(int iChannel);
 
 			[DllImport("\\Windows\\IEC667HWCON.dll",EntryPoint="InputCounterB2_SetCounterDataWidth",SetLastError=true)]
-			private static extern bool InputCounterB2_SetCounterDataWidth(int p0);
+			private static extern bool InputCounterB2_SetCounterDataWidth(int iWidth);
 
 			#endregion
 		}

@@ -16,8 +16,8 @@ namespace CalnoRix
 			eFileResult = NativeDriverLoader.DriverStatus.CALNORIX_API_ERROR;
 			InitializeComponent();
 
-			component_remove_issue_nIntPtrHandle = IntPtr.Zero;
-			component_remove_issue_INPUTCHANNEL = SmartVideo.INPUTCHANNEL.CHANNEL1;
+			nPreviewWindowHandle = IntPtr.Zero;
+			eSourceChannel = SmartVideo.INPUTCHANNEL.CHANNEL1;
 			iBrightnessControl = 128;
 			iHueControl = 0;
 			iContrastControl = 128;
@@ -46,8 +46,8 @@ namespace CalnoRix
 			container.Add( this );
 			InitializeComponent();
 
-			component_remove_issue_nIntPtrHandle = IntPtr.Zero;
-			component_remove_issue_INPUTCHANNEL = SmartVideo.INPUTCHANNEL.CHANNEL1;
+			nPreviewWindowHandle = IntPtr.Zero;
+			eSourceChannel = SmartVideo.INPUTCHANNEL.CHANNEL1;
 			// Same values as SetDefaultControl. They are only stored locally; Initialization does
 			// not send them.
 			iBrightnessControl = 128;
@@ -87,8 +87,8 @@ namespace CalnoRix
 		}
 
 		private System.ComponentModel.IContainer components;
-		private IntPtr component_remove_issue_nIntPtrHandle;
-		private SmartVideo.INPUTCHANNEL component_remove_issue_INPUTCHANNEL;
+		private IntPtr nPreviewWindowHandle;
+		private SmartVideo.INPUTCHANNEL eSourceChannel;
 		private int iBrightnessControl;
 		private int iHueControl;
 		private int iContrastControl;
@@ -223,14 +223,14 @@ namespace CalnoRix
 		{
 			get
 			{
-				return component_remove_issue_nIntPtrHandle;
+				return nPreviewWindowHandle;
 			}
 			set
 			{
 				try
 				{
-					component_remove_issue_nIntPtrHandle = value;
-					SetPreviewWindowHandle( component_remove_issue_nIntPtrHandle );
+					nPreviewWindowHandle = value;
+					SetPreviewWindowHandle( nPreviewWindowHandle );
 				}
 				catch ( Exception except )
 				{
@@ -335,13 +335,13 @@ namespace CalnoRix
 		{
 			set
 			{
-				component_remove_issue_INPUTCHANNEL = value;
+				eSourceChannel = value;
 				try
 				{
 					// Before Initialization the channel is only stored. Initialization does not
 					// send it, so it has to be set again afterwards to take effect.
 					if ( bInitialization == true )
-						SetSourceChannel( ( int )( component_remove_issue_INPUTCHANNEL ) );
+						SetSourceChannel( ( int )( eSourceChannel ) );
 				}
 				catch ( Exception except )
 				{
@@ -351,7 +351,7 @@ namespace CalnoRix
 			}
 			get
 			{
-				return component_remove_issue_INPUTCHANNEL;
+				return eSourceChannel;
 			}
 		}
 
