@@ -49,8 +49,8 @@ namespace EvdaDex
 
         /// <summary>
         /// Controls added first sit in front. pictureBox3 is added last, so it is the full
-        /// background at 0x360 by 0x271, which is 864 by 625, the same as ClientSize. Change the
-        /// add order and it covers the buttons.
+        /// background at 864 by 625, the same as ClientSize. Change the add order and it covers the
+        /// buttons.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
@@ -77,7 +77,7 @@ namespace EvdaDex
             this.pictureBox3.Location = new Point(0, 0);
             this.pictureBox3.Margin = new Padding(0);
             this.pictureBox3.Name = "pictureBox3";
-            SetControlSize(this.pictureBox3, new Size(0x360, 0x271));
+            SetControlSize(this.pictureBox3, new Size(864, 625));
             this.pictureBox3.TabIndex = 20;
             SetPictureTabStop(this.pictureBox3, false);
 
@@ -138,7 +138,7 @@ namespace EvdaDex
             SetControlName(this.butStartSetup, GetString(12046));
             this.butStartSetup.Size = new Size(446, 30);
             this.butStartSetup.SizeMode = PictureBoxSizeMode.AutoSize;
-            this.butStartSetup.TabIndex = 0x1b;
+            this.butStartSetup.TabIndex = 27;
             this.butStartSetup.TabStop = false;
             this.butStartSetup.MouseDown += new MouseEventHandler(this.butOk_MouseDown);
             this.butStartSetup.MouseUp += new MouseEventHandler(this.butOk_MouseUp);
@@ -343,119 +343,119 @@ namespace EvdaDex
         /// given the wrong type.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceObject(object e, object o)
+        internal static object GetResourceObject(object resources, object name)
         {
-            return ((ResourceManager) e).GetObject((string) o);
+            return ((ResourceManager) resources).GetObject((string) name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlSize(object e, Size o)
+        internal static void SetControlSize(object target, Size value)
         {
-            ((Control) e).Size = o;
+            ((Control) target).Size = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetPictureTabStop(object e, bool o)
+        internal static void SetPictureTabStop(object target, bool value)
         {
-            ((PictureBox) e).TabStop = o;
+            ((PictureBox) target).TabStop = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlLocation(object e, Point o)
+        internal static void SetControlLocation(object target, Point value)
         {
-            ((Control) e).Location = o;
+            ((Control) target).Location = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlName(object e, object o)
+        internal static void SetControlName(object target, object value)
         {
-            ((Control) e).Name = (string) o;
+            ((Control) target).Name = (string) value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddMouseDownHandler(object e, object o)
+        internal static void AddMouseDownHandler(object target, object value)
         {
-            ((Control) e).MouseDown += (MouseEventHandler) o;
+            ((Control) target).MouseDown += (MouseEventHandler) value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddMouseUpHandler(object e, object o)
+        internal static void AddMouseUpHandler(object target, object value)
         {
-            ((Control) e).MouseUp += (MouseEventHandler) o;
+            ((Control) target).MouseUp += (MouseEventHandler) value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetPictureTabIndex(object e, int o)
+        internal static void SetPictureTabIndex(object target, int value)
         {
-            ((PictureBox) e).TabIndex = o;
+            ((PictureBox) target).TabIndex = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlBackColor(object e, Color o)
+        internal static void SetControlBackColor(object target, Color value)
         {
-            ((Control) e).BackColor = o;
+            ((Control) target).BackColor = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlForeColor(object e, Color o)
+        internal static void SetControlForeColor(object target, Color value)
         {
-            ((Control) e).ForeColor = o;
+            ((Control) target).ForeColor = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlTabIndex(object e, int o)
+        internal static void SetControlTabIndex(object target, int value)
         {
-            ((Control) e).TabIndex = o;
+            ((Control) target).TabIndex = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlBackgroundImageLayout(object e, ImageLayout o)
+        internal static void SetControlBackgroundImageLayout(object target, ImageLayout value)
         {
-            ((Control) e).BackgroundImageLayout = o;
+            ((Control) target).BackgroundImageLayout = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddControl(object e, object o)
+        internal static void AddControl(object target, object value)
         {
-            ((Control.ControlCollection) e).Add((Control) o);
+            ((Control.ControlCollection) target).Add((Control) value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetControls(object e)
+        internal static object GetControls(object target)
         {
-            return ((Control) e).Controls;
+            return ((Control) target).Controls;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFormMargin(object e, Padding o)
+        internal static void SetFormMargin(object target, Padding value)
         {
-            ((Form) e).Margin = o;
+            ((Form) target).Margin = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetString(int e)
+        internal static object GetString(int key)
         {
             // Returns the string stored under this numeric key. Resource names and control names
             // in InitializeComponent depend on these keys.
-            return LookupStrings.Lookup.x18ZyIKtY(e);
+            return LookupStrings.Lookup.GetText(key);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlIdentifier(object e, object o)
+        internal static void SetControlIdentifier(object target, object value)
         {
-            ((Control) e).Name = (string) o;
+            ((Control) target).Name = (string) value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddLoadHandler(object e, object o)
+        internal static void AddLoadHandler(object target, object value)
         {
-            ((Form) e).Load += (EventHandler) o;
+            ((Form) target).Load += (EventHandler) value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetPictureImage(object e, object o)
+        internal static void SetPictureImage(object target, object value)
         {
-            ((PictureBox) e).Image = (Image) o;
+            ((PictureBox) target).Image = (Image) value;
         }
     }
 }

@@ -172,7 +172,7 @@ namespace EvdaDex
             string sTmpPrjName = System.IO.Path.GetFileNameWithoutExtension(System.IO.Path.GetTempFileName());
             // GetTempPath already ends with a separator, so the result is the temp folder plus the
             // bare name, for example "...\Temp\tmp1A2".
-            string sTmpFolder = System.IO.Path.GetTempPath().ToString() + "" + sTmpPrjName + "";
+            string sTmpFolder = System.IO.Path.GetTempPath() + sTmpPrjName;
 
             Solution2 SolutionObj = DesignTimeEnvironment.Solution as Solution2;
             string sPrjTemplate = SolutionObj.GetProjectTemplate(projectTemplate, "CSharp");

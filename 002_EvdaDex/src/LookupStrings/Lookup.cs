@@ -5,7 +5,7 @@ namespace LookupStrings
     /// </summary>
     internal static class Lookup
     {
-        internal static string x18ZyIKtY(int key)
+        internal static string GetText(int key)
         {
             return string.Empty;
         }
