@@ -42,14 +42,14 @@ namespace CalnoRix
         {
             set
             {
-                m_Opts_keyUpImageCommon = (Image)value;
+                m_Opts_keyUpImageCommon = value;
             }
         }
         public Image keyDownImageCommon
         {
             set
             {
-                m_Opts_keyDownImageCommon = (Image)value;
+                m_Opts_keyDownImageCommon = value;
             }
         }
         public Font KeyTextFont
@@ -98,7 +98,7 @@ namespace CalnoRix
             {
                 if (this.Width < value.Width) { this.Width = value.Width; }
                 if (this.Height < value.Height) { this.Height = value.Height; }
-                m_Opts_BackImage = (Image)value;
+                m_Opts_BackImage = value;
             }
         }
         public bool InitVisible
@@ -398,10 +398,10 @@ namespace CalnoRix
                 //------포인터 X,Y 좌표 겟트
                 if ((bool)oKeyInfo[INDEXVisibleState] == true)
                 {
-                    int keyControlLeftOffset = (int)oKeyInfo[0];
-                    int keyControlTopOffset = (int)oKeyInfo[1];
-                    int keyControlRightOffset = (int)oKeyInfo[0] + keyDownImage.Width;
-                    int keyControlBottomOffset = (int)oKeyInfo[1] + keyDownImage.Height;
+                    int keyControlLeftOffset = (int)oKeyInfo[INDEXLeftOffset];
+                    int keyControlTopOffset = (int)oKeyInfo[INDEXTopOffset];
+                    int keyControlRightOffset = (int)oKeyInfo[INDEXLeftOffset] + keyDownImage.Width;
+                    int keyControlBottomOffset = (int)oKeyInfo[INDEXTopOffset] + keyDownImage.Height;
 
                     // The bounds are strict and every key uses the keyDownImage size. When keys
                     // overlap, the last matching key in the list becomes oNowTarget.
