@@ -1,7 +1,7 @@
 namespace CalnoRix
 {
     /// <summary>Backlight states and cursor shapes of CDisplay.</summary>
-    public enum be
+    public enum DisplayStatusType
     {
         ON,
         OFF,
@@ -12,7 +12,7 @@ namespace CalnoRix
     }
 
     /// <summary>LCD orientation; the value is the rotation code in the information port's low three bits.</summary>
-    public enum bf
+    public enum LCDRotationType
     {
         Normal_X0 = 0,
         Normal_X180 = 1,

@@ -74,13 +74,13 @@ namespace CalnoRix
         #endregion
 
         /////////////////////////////////////////////////////////////////////////////
-        private be _BacklightOnOffStatus;
+        private DisplayStatusType _BacklightOnOffStatus;
 
         /// <summary>
         /// Returns the last state passed to BacklightControl, not a state read back from the
         /// hardware.
         /// </summary>
-        public be BacklightOnOffStatus
+        public DisplayStatusType BacklightOnOffStatus
         {
             get { return _BacklightOnOffStatus; }
         }
@@ -95,7 +95,7 @@ namespace CalnoRix
         /// <summary>
         /// Only records the requested state. Nothing else in this method changes.
         /// </summary>
-        public void BacklightControl(be status)
+        public void BacklightControl(DisplayStatusType status)
         {
             _BacklightOnOffStatus = status;
         }
@@ -120,9 +120,9 @@ namespace CalnoRix
         /// <summary>
         /// Starts as Arrow, but no cursor is applied until MouseCursor is assigned.
         /// </summary>
-        private be _MouseCursor = be.Arrow;
+        private DisplayStatusType _MouseCursor = DisplayStatusType.Arrow;
 
-        public be MouseCursor
+        public DisplayStatusType MouseCursor
         {
             set
             {
@@ -130,25 +130,25 @@ namespace CalnoRix
 
                 switch (value)
                 {
-                    case be.System:
+                    case DisplayStatusType.System:
                         {
                             // A null handle asks SetCursor for no cursor image.
                             SetCursor(IntPtr.Zero);
                         } break;
-                    case be.Arrow:
+                    case DisplayStatusType.Arrow:
                         {
                             // Arrow and Hide both build a 32x32 cursor with its hot spot at the
                             // top-left corner. They differ only in the AND mask passed. A new
                             // cursor is created on every assignment.
                             SetCursor(CreateCursor(IntPtr.Zero, 0, 0, 32, 32, cursorRect, cursorWhite));
                         } break;
-                    case be.Hide:
+                    case DisplayStatusType.Hide:
                         {
                             SetCursor(CreateCursor(IntPtr.Zero, 0, 0, 32, 32, cursurBlack, cursorWhite));
                         } break;
 
                     // MarkerCustom only records the value and leaves the current cursor as it is.
-                    case be.MarkerCustom:
+                    case DisplayStatusType.MarkerCustom:
                         break;
 
                 }
@@ -181,9 +181,9 @@ namespace CalnoRix
 
                 // Any result other than BUT1 or BUT2 leaves the backlight state untouched.
                 if (CDialogResult.BUT1 == dlg.CtDialogResult) //Yes
-                    BacklightControl(be.OFF); //Backlight On
+                    BacklightControl(DisplayStatusType.OFF); //Backlight On
                 else if (CDialogResult.BUT2 == dlg.CtDialogResult)//No
-                    BacklightControl(be.ON); //Backlight Off
+                    BacklightControl(DisplayStatusType.ON); //Backlight Off
             }
             else if (result.IndexOf("OFF", StringComparison.CurrentCultureIgnoreCase) >= 0) //Backlight On
             {
@@ -199,9 +199,9 @@ namespace CalnoRix
                 dlg.ShowDialog();
 
                 if (CDialogResult.BUT2 == dlg.CtDialogResult) //Yes
-                    BacklightControl(be.ON); //Backlight Off
+                    BacklightControl(DisplayStatusType.ON); //Backlight Off
                 else if (CDialogResult.BUT1 == dlg.CtDialogResult)//No
-                    BacklightControl(be.OFF); //Backlight On
+                    BacklightControl(DisplayStatusType.OFF); //Backlight On
             }
         }
 
@@ -210,7 +210,7 @@ namespace CalnoRix
         /// bits of the INFORMATION2 port byte. This method differs from SetLCDRotation_Save only in
         /// passing false as the last argument of the port write.
         /// </summary>
-        public void SetLCDRotation(bf o)
+        public void SetLCDRotation(LCDRotationType o)
         {
             byte[] outdata;
             // Reset first, so a value outside the four cases leaves the code at 0.
@@ -221,7 +221,7 @@ namespace CalnoRix
             switch (o)
             {
                 //정상방향
-                case bf.Normal_X0:
+                case LCDRotationType.Normal_X0:
                     {
                         CStruct_External.SetLCDRotationvalue = 0xA;
                         // Only this case writes 0x40000010 before 0x40000130. The other cases
@@ -229,41 +229,41 @@ namespace CalnoRix
                         bf_dll.FPGA_L_WriteDWORD(0x40000010, 0xA);
                         bf_dll.FPGA_L_WriteDWORD(0x40000130, 0xA);
                         //setting
-                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)bf.Normal_X0));
+                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)LCDRotationType.Normal_X0));
                         bf_dll.OAL_F_FPGA_OutputPortWrite((int)AddressList.ADDRESS_INFORMATION2, outdata[0], false);
                         break;
                     }
                 //180도 방향, x-axis, y-axis반대 방향
-                case bf.Normal_X180:
+                case LCDRotationType.Normal_X180:
                     {
                         CStruct_External.SetLCDRotationvalue = 0x5;
                         bf_dll.FPGA_L_WriteDWORD(0x40000130, 0x5);
                         bf_dll.FPGA_L_WriteDWORD(0x40000010, 0x5);
                         //setting
-                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)bf.Normal_X180));//0x01
+                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)LCDRotationType.Normal_X180));//0x01
                         bf_dll.OAL_F_FPGA_OutputPortWrite((int)AddressList.ADDRESS_INFORMATION2, outdata[0], false);
                         break;
                     }
                 //x-axis 반대방향
-                case bf.Normal_FLIP:
+                case LCDRotationType.Normal_FLIP:
                     {
                         CStruct_External.SetLCDRotationvalue = 0x9;
                         bf_dll.FPGA_L_WriteDWORD(0x40000130, 0x9);//X0(안돼)
                         bf_dll.FPGA_L_WriteDWORD(0x40000010, 0x9);
                         //setting
-                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)bf.Normal_FLIP));//0x02
+                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)LCDRotationType.Normal_FLIP));//0x02
                         bf_dll.OAL_F_FPGA_OutputPortWrite((int)AddressList.ADDRESS_INFORMATION2, outdata[0], false);
                         break;
                     }
                 //y-axis 반대방향
-                case bf.Normal_MIRROR:
+                case LCDRotationType.Normal_MIRROR:
                     {
                         CStruct_External.SetLCDRotationvalue = 0x6;
 
                         bf_dll.FPGA_L_WriteDWORD(0x40000130, 0x6);//X180(안돼)
                         bf_dll.FPGA_L_WriteDWORD(0x40000010, 0x6);
                         //setting
-                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)bf.Normal_MIRROR));//0x03
+                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)LCDRotationType.Normal_MIRROR));//0x03
                         bf_dll.OAL_F_FPGA_OutputPortWrite((int)AddressList.ADDRESS_INFORMATION2, outdata[0], false);
 
                         break;
@@ -274,7 +274,7 @@ namespace CalnoRix
         /// Same register writes and bit masking as SetLCDRotation, but passes true as the last
         /// argument of the port write.
         /// </summary>
-        public void SetLCDRotation_Save(bf o)
+        public void SetLCDRotation_Save(LCDRotationType o)
         {
             byte[] outdata;
             // Reset first, so a value outside the four cases leaves the code at 0.
@@ -284,51 +284,51 @@ namespace CalnoRix
             switch (o)
             {
                 //정상방향
-                case bf.Normal_X0:
+                case LCDRotationType.Normal_X0:
                     {
                         CStruct_External.SetLCDRotationvalue = 0xA;
                         bf_dll.FPGA_L_WriteDWORD(0x40000010, 0xA);
                         bf_dll.FPGA_L_WriteDWORD(0x40000130, 0xA);
                         //setting
-                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)bf.Normal_X0));
+                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)LCDRotationType.Normal_X0));
                         bf_dll.OAL_F_FPGA_OutputPortWrite((int)AddressList.ADDRESS_INFORMATION2, outdata[0], true);
                         break;
                     }
                 //180도 방향, x-axis, y-axis반대 방향
-                case bf.Normal_X180:
+                case LCDRotationType.Normal_X180:
                     {
                         CStruct_External.SetLCDRotationvalue = 0x5;
                         bf_dll.FPGA_L_WriteDWORD(0x40000130, 0x5);
                         bf_dll.FPGA_L_WriteDWORD(0x40000010, 0x5);
                         //setting
-                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)bf.Normal_X180));//0x01
+                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)LCDRotationType.Normal_X180));//0x01
 
                         bf_dll.OAL_F_FPGA_OutputPortWrite((int)AddressList.ADDRESS_INFORMATION2, outdata[0], true);
 
                         break;
                     }
                 //x-axis 반대방향
-                case bf.Normal_FLIP:
+                case LCDRotationType.Normal_FLIP:
                     {
                         CStruct_External.SetLCDRotationvalue = 0x9;
                         bf_dll.FPGA_L_WriteDWORD(0x40000130, 0x9);//X0(안돼)
                         bf_dll.FPGA_L_WriteDWORD(0x40000010, 0x9);
                         //setting
-                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)bf.Normal_FLIP));//0x02
+                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)LCDRotationType.Normal_FLIP));//0x02
 
                         bf_dll.OAL_F_FPGA_OutputPortWrite((int)AddressList.ADDRESS_INFORMATION2, outdata[0], true);
 
                         break;
                     }
                 //y-axis 반대방향
-                case bf.Normal_MIRROR:
+                case LCDRotationType.Normal_MIRROR:
                     {
                         CStruct_External.SetLCDRotationvalue = 0x6;
 
                         bf_dll.FPGA_L_WriteDWORD(0x40000130, 0x6);//X180(안돼)
                         bf_dll.FPGA_L_WriteDWORD(0x40000010, 0x6);
                         //setting
-                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)bf.Normal_MIRROR));//0x03
+                        outdata[0] = (byte)((outdata[0] & 0xf8) | ((int)LCDRotationType.Normal_MIRROR));//0x03
 
                         bf_dll.OAL_F_FPGA_OutputPortWrite((int)AddressList.ADDRESS_INFORMATION2, outdata[0], true);
 

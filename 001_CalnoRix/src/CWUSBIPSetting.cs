@@ -23,7 +23,7 @@ namespace CalnoRix
         /// <summary>
         /// Uses ADAPTER1 when USBWirelessType is never assigned.
         /// </summary>
-        private bh _USBWirelessType = bh.ADAPTER1;
+        private USBWirelessAdapterType _USBWirelessType = USBWirelessAdapterType.ADAPTER1;
         /// <summary>
         /// -1 means DHCP was never set. After any assignment to DHCPEnable the field holds only 0
         /// or 1.
@@ -34,7 +34,7 @@ namespace CalnoRix
         {
         }
         ///////////////////////////////////////////////////////////////////////////   
-        public bh USBWirelessType
+        public USBWirelessAdapterType USBWirelessType
         {
             set { _USBWirelessType = value; }
         }
@@ -94,14 +94,14 @@ namespace CalnoRix
         {
         }
         /////////////////////////////////////////////////////////////////////////   
-        public void SetUSBWirelessLANConfig(bh Type, string SSID, string Passwd)
+        public void SetUSBWirelessLANConfig(USBWirelessAdapterType Type, string SSID, string Passwd)
         {
           
         }
         /// <summary>
         /// Overload for networks configured without a password.
         /// </summary>
-        public void SetUSBWirelessLANConfig(bh Type, string SSID)
+        public void SetUSBWirelessLANConfig(USBWirelessAdapterType Type, string SSID)
         {
           
         }

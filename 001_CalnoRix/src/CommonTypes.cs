@@ -55,7 +55,7 @@ namespace CalnoRix
     public struct MARKERDAYINFOS { }
 
     /// <summary>USB wireless LAN adapter (CWUSBIPSetting)</summary>
-    public enum bh
+    public enum USBWirelessAdapterType
     {
         ADAPTER1
     }
@@ -93,7 +93,7 @@ namespace CalnoRix
     public enum BorderStyleType { }
 
     /// <summary>Input panel keyboard layout (InputPanelCon.Current_KeyBoard)</summary>
-    public enum bg
+    public enum KeyBoardType
     {
         Normal_KeayBoard,
         NumPad_KeyBoard,

@@ -23,7 +23,7 @@ namespace CalnoRix
         {
         }
 
-        public bg Current_KeyBoard
+        public KeyBoardType Current_KeyBoard
         {
             set
             {
@@ -32,17 +32,17 @@ namespace CalnoRix
 
                 switch (value)
                 {
-                    case bg.Normal_KeayBoard:
+                    case KeyBoardType.Normal_KeayBoard:
                         {
                             g = new Guid("{8AC26534-58F2-4ee6-8E53-ABA1F0279E30}");
                             break;
                         }
-                    case bg.NumPad_KeyBoard:
+                    case KeyBoardType.NumPad_KeyBoard:
                         {
                             g = new Guid("{a80775d1-34f9-4c73-b68c-c0f564824181}");
                             break;
                         }
-                    case bg.Handwriting_KeyBoard:
+                    case KeyBoardType.Handwriting_KeyBoard:
                         {
                             g = new Guid("{69fa9eaf-12f3-4066-ba41-3723f4ecc2f0}");                            
                             break;
@@ -50,7 +50,7 @@ namespace CalnoRix
                 }
                 
                 // Only the three known layouts send a command, so other values have no effect.
-                if(value==bg.Normal_KeayBoard || value==bg.NumPad_KeyBoard || value==bg.Handwriting_KeyBoard)
+                if(value==KeyBoardType.Normal_KeayBoard || value==KeyBoardType.NumPad_KeyBoard || value==KeyBoardType.Handwriting_KeyBoard)
                     ((IHostSys)Runtime.HostingObject).SendCommand("?SETKBDLAYOUT" + g.ToString()); //KeyBoard 상태를 설정함.
             }
         }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace CalnoRix
 {
     /// <summary>Order in which SmartListBox.AddItem places new items.</summary>
-    public enum ac
+    public enum ItemAddOrderType
     {
         Ascending,
         Descending,
@@ -15,7 +15,7 @@ namespace CalnoRix
     }
 
     /// <summary>SmartListBox.ColumnAlign</summary>
-    public enum ae { }
+    public enum ColumnAlignType { }
 
     /// <summary>Lines between list rows: none, one line (colour 1) or two (colours 1 and 2).</summary>
     public enum SeparationLineStyle
@@ -28,7 +28,7 @@ namespace CalnoRix
     partial class SmartListBox
     {
         private List<string> mItems = new List<string>();
-        private ac mItemAddOrder = ac.Ascending;
+        private ItemAddOrderType mItemAddOrder = ItemAddOrderType.Ascending;
         private SeparationLineStyle mSeparationLineStyle = SeparationLineStyle.Single;
         private Color mSelectFontColor = Color.White;
         private Color mFontColor = Color.Black;
@@ -41,7 +41,7 @@ namespace CalnoRix
         private bool mSeparationlineVisibleBottom;
         private int mSelectItemIndex = -1;
         private char mColumnDelimiter = '\t';
-        private ae mColumnAlign;
+        private ColumnAlignType mColumnAlign;
         private Image mImage;
         /// <summary>0: no outline, 2: outline (SetOutLine).</summary>
         private int mOptionState;

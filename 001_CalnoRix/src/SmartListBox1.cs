@@ -70,7 +70,7 @@ namespace CalnoRix
         /// <summary>
         /// 新增Item时，是否增加到List的前或后。
         /// </summary>
-        public ac ItemAddOrder { set { if (value == ac.Descending || value == ac.Ascending) mItemAddOrder = value; } }
+        public ItemAddOrderType ItemAddOrder { set { if (value == ItemAddOrderType.Descending || value == ItemAddOrderType.Ascending) mItemAddOrder = value; } }
         /// <summary>
         /// 传回Items字串。
         /// </summary>
@@ -115,7 +115,7 @@ namespace CalnoRix
 
         public int[] ColumnOffsets { set { mColumnOffsets = value; } }
         public char ColumnDelimiter { set { mColumnDelimiter = value; } }
-        public ae ColumnAlign { set { mColumnAlign = value; } }
+        public ColumnAlignType ColumnAlign { set { mColumnAlign = value; } }
         /// <summary>
         /// Event when List Item Changed by user.
         /// </summary>
@@ -190,8 +190,8 @@ namespace CalnoRix
             if (this.OnUpdateEvent != null) this.OnUpdateEvent(this, null);
             // The tap's Y plus the scrolled pixel distance. Y 30, start index 2 and gap 60 give 30
             // + 120 = 150.
-            lab_Index = (int)e.Y + ViewStartItemIndex * mItemOffsetGap;
-            SetListSelect((int)e.X, (int)e.Y);
+            lab_Index = e.Y + ViewStartItemIndex * mItemOffsetGap;
+            SetListSelect(e.X, e.Y);
             if (this.SelectedIndexChanged != null) this.SelectedIndexChanged(this, null);
             base.Focus();
         }
@@ -219,17 +219,17 @@ namespace CalnoRix
             // Each move is compared with the previous one. Y going from 100 to 92 gives dec 8,
             // which scrolls down one item.
             oldp = lab_Index;
-            lab_Index = (int)e.Y;
+            lab_Index = e.Y;
             int dec = oldp - lab_Index;
             if (dec > movePointCompensation)
             {
                 ScrollDown(1);
-                oldp = (int)e.Y;
+                oldp = e.Y;
             }
             else if (dec < -movePointCompensation)
             {
                 ScrollUp(1);
-                oldp = (int)e.Y;
+                oldp = e.Y;
             }
             base.OnMouseMove(e);
             Invalidate();
@@ -241,8 +241,8 @@ namespace CalnoRix
             // drops the item.
             switch (mItemAddOrder)
             {
-                case ac.Ascending: mItems.Add(item); break;
-                case ac.Descending: mItems.Insert(0, item); break;
+                case ItemAddOrderType.Ascending: mItems.Add(item); break;
+                case ItemAddOrderType.Descending: mItems.Insert(0, item); break;
             }
         }
 
@@ -252,11 +252,11 @@ namespace CalnoRix
             i = 0;
             switch (mItemAddOrder)
             {
-                case ac.Ascending: mItems.Add(item); break;
-                case ac.Descending: mItems.Insert(0, item); break;
+                case ItemAddOrderType.Ascending: mItems.Add(item); break;
+                case ItemAddOrderType.Descending: mItems.Insert(0, item); break;
                 // With shiftView, the first ViewStartItemIndex entries are moved out and replaced
                 // by empty strings at the end, so the count never changes.
-                case ac.Smart:
+                case ItemAddOrderType.Smart:
                     if (shiftView == true)
                         for (i = 0; i < ViewStartItemIndex; i++)
                         {

@@ -7,13 +7,13 @@ using System.Windows.Forms;
 namespace CalnoRix
 {
     /// <summary>A screen position (SmartMemory.MemoryStatusInfomationShow); converts to and from Point.</summary>
-    public struct ak
+    public struct ScreenPosition
     {
         public int X;
         public int Y;
 
-        public static implicit operator Point(ak position) { return new Point(position.X, position.Y); }
-        public static implicit operator ak(Point point) { return new ak { X = point.X, Y = point.Y }; }
+        public static implicit operator Point(ScreenPosition position) { return new Point(position.X, position.Y); }
+        public static implicit operator ScreenPosition(Point point) { return new ScreenPosition { X = point.X, Y = point.Y }; }
     }
 
     partial class SmartMemory

@@ -98,7 +98,7 @@ namespace CalnoRix
             mX.GetLabel1Lab().Text = text;
         }
 
-        public void MemoryStatusInfomationShow(ak position) { mX.GetLabel1().Location = position; MemoryStatusInfomationShow(); }
+        public void MemoryStatusInfomationShow(ScreenPosition position) { mX.GetLabel1().Location = position; MemoryStatusInfomationShow(); }
 
         public void MemoryStatusInfomationClose_Internel()
         {

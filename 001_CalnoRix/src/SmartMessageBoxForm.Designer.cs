@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace CalnoRix
 {
     /// <summary>SmartMessageBoxForm drawing mode: the caller's own look, or the default gradient.</summary>
-    public enum bu
+    public enum CustomModeType
     {
         CUSTOM,
         DEFAULT
@@ -13,7 +13,7 @@ namespace CalnoRix
 
     partial class SmartMessageBoxForm
     {
-        private bu CustomMode = bu.DEFAULT;
+        private CustomModeType CustomMode = CustomModeType.DEFAULT;
         /// <summary>The dialog's buttons; each closes it with its own CDialogResult.</summary>
         private readonly Button[] m_Buttons = new Button[3];
 

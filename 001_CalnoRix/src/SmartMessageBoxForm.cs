@@ -56,68 +56,68 @@ namespace CalnoRix
         {
             if (bf_dll.IsWince())
             {
-                CStruct.GradientFill_Struct struct2 = new CStruct.GradientFill_Struct();
+                CStruct.GradientFill_Struct gradientFill = new CStruct.GradientFill_Struct();
                 //Step 18: hdc, --> \057\057Specifies a handle to the device context on which the gradient is to be interpolated. 
-                struct2.hdc = hdc;
+                gradientFill.hdc = hdc;
                 // Step 19: Create Uni_Array; --> \057\057Specifies an array of variable that contain the vertices for the gradient rectangle.  
-                CStruct.Uni_Struct struct3;
+                CStruct.Uni_Struct origin;
                 //Step 20: strub_x[0].cx 18에서부터 다시 재계산 --> \057\057Specifies the horizontal offset of the upper-left vertex of the rectangle. 
-                struct3.cx = x;
+                origin.cx = x;
                 //Step 21: strub_x[0].cy 18에서부터 다시 재계산 --> \057\057Specifies the vertical offset of the upper-left vertex of the rectangle.  
-                struct3.cy = y;
-                CStruct.Uni_Rect_Struct struct4;
+                origin.cy = y;
+                CStruct.Uni_Rect_Struct rect;
                 //Step 24: left= 0; strub_x[1].left 23까지 재계산 --> \057\057Specifies the horizontal offset of the upper-left vertex of the rectangle.  
-                struct4.left = 0;
+                rect.left = 0;
                 //Step 21: top = 0; strub_x[0].top --> \057\057Specifies the vertical offset of the upper-left vertex of the rectangle.  
-                struct4.top = 0;
-                struct4.right = cx;
-                struct4.bottom = cy;
+                rect.top = 0;
+                rect.right = cx;
+                rect.bottom = cy;
                 
                 // Step 25: 요기는 일단 고정시행--> \057\057Specifies the type of vertices in the array.  
-                struct4.alpha0 = 0xFF000000;
+                rect.alpha0 = 0xFF000000;
                 // Each 8-bit channel is shifted left 16 bits, so R = 0x80 gives 0x800000.
-                struct4.red0 = (uint)(StartColor.R <<16);
-                struct4.green0 = (uint)(StartColor.G <<16);
-                struct4.blue0 = (uint)(StartColor.B <<16);
+                rect.red0 = (uint)(StartColor.R <<16);
+                rect.green0 = (uint)(StartColor.G <<16);
+                rect.blue0 = (uint)(StartColor.B <<16);
                 
-                struct4.alpha1 = 0xFF000000;
-                struct4.red1 = (uint)(EndColor.R << 16);
-                struct4.green1 = (uint)(EndColor.G << 16);
-                struct4.blue1 = (uint)(EndColor.B << 16);
+                rect.alpha1 = 0xFF000000;
+                rect.red1 = (uint)(EndColor.R << 16);
+                rect.green1 = (uint)(EndColor.G << 16);
+                rect.blue1 = (uint)(EndColor.B << 16);
 
 
                 // Step 26: Specifies an array of CStruct.GRADIENT_RECT or CStruct.GRADIENT_TRIANGLE structures that index the vertex array 
-                CStruct.GRADIENT_RECT struct5;
+                CStruct.GRADIENT_RECT gradientRect;
                 //Step 27: 0, strub_x[1] 0, 1  --> \057\057Specifies the vertex array, which contains and defines CStruct.Uni_Rect_Struct values.  
-                struct5.UpperLeft = 0;
+                gradientRect.UpperLeft = 0;
                 // Indices 0 and 1 pick the two vertices. With nVertex 2 and nMesh 1 below, this
                 // describes one rectangle.
-                struct5.LowerRight = 1;
+                gradientRect.LowerRight = 1;
                 //Step 28: strub_x 길이 2 --> \057\057Specifies the number of vertices in the vertex array. 
-                struct2.nVertex = 2; 
+                gradientFill.nVertex = 2; 
                 //Step 29: strub_xyz 길이 1 --> \057\057Specifies the number of gradient rectangles or triangles in the gradient mesh.  
-                struct2.nMesh = 1; 
+                gradientFill.nMesh = 1; 
                 //Step 30: Direction --> \057\057Specifies the direction of the gradient. 
                 if (type == GradientFillMode.aHorizontal)
-                    struct2.ulMode = 0x00000000;
+                    gradientFill.ulMode = 0x00000000;
                 else if (type == GradientFillMode.Vertical)
-                    struct2.ulMode = 0x00000001;
+                    gradientFill.ulMode = 0x00000001;
                 else if (type == GradientFillMode.cHorizontal)
-                    struct2.ulMode = 0x00000100;
+                    gradientFill.ulMode = 0x00000100;
                 else if (type == GradientFillMode.eVertical)
-                    struct2.ulMode = 0x00000101;
+                    gradientFill.ulMode = 0x00000101;
 
                 // Parameters are added with indices 0 to 3 in order, and each index fixes its
                 // position in the packed call.
                 CDataValue2Marshal dv2m = new CDataValue2Marshal(CDataValue2Marshal.FuncName.GradientFill);
                 dv2m.DataMarshalList.Add(
-                CDataValue2Marshal.DataAttrMarshal(struct2, CDataValue2Marshal.DataAttr.BasicStruct, 0));
+                CDataValue2Marshal.DataAttrMarshal(gradientFill, CDataValue2Marshal.DataAttr.BasicStruct, 0));
                 dv2m.DataMarshalList.Add(
-                CDataValue2Marshal.DataAttrMarshal(struct3, CDataValue2Marshal.DataAttr.BasicStruct, 1));
+                CDataValue2Marshal.DataAttrMarshal(origin, CDataValue2Marshal.DataAttr.BasicStruct, 1));
                 dv2m.DataMarshalList.Add(
-                CDataValue2Marshal.DataAttrMarshal(struct4, CDataValue2Marshal.DataAttr.BasicStruct, 2));
+                CDataValue2Marshal.DataAttrMarshal(rect, CDataValue2Marshal.DataAttr.BasicStruct, 2));
                 dv2m.DataMarshalList.Add(
-                CDataValue2Marshal.DataAttrMarshal(struct5, CDataValue2Marshal.DataAttr.BasicStruct, 3));
+                CDataValue2Marshal.DataAttrMarshal(gradientRect, CDataValue2Marshal.DataAttr.BasicStruct, 3));
                 
                 bf_dll.OALPC_L_CallAPI(dv2m.Pack());
             }
@@ -192,11 +192,11 @@ namespace CalnoRix
         {
             if (value == true)
             {
-                CustomMode = bu.CUSTOM;
+                CustomMode = CustomModeType.CUSTOM;
             }
             else
             {
-                CustomMode = bu.DEFAULT;
+                CustomMode = CustomModeType.DEFAULT;
             }
         }
 

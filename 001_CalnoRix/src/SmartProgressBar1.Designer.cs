@@ -6,14 +6,14 @@ using System.Windows.Forms;
 namespace CalnoRix
 {
     /// <summary>SmartProgressBar.Direction: the end the bar grows from.</summary>
-    public enum ah
+    public enum ProgressDirectionType
     {
         LeftToRight,
         BottomToTop
     }
 
     /// <summary>SmartProgressBar.BarStyle</summary>
-    public enum ai { }
+    public enum BarStyleType { }
 
     partial class SmartProgressBar
     {
@@ -21,8 +21,8 @@ namespace CalnoRix
         private int currentProgressBarLevel;
         private int progressBarMin = 0;
         private int progressBarMax = 100;
-        private ah mDirection = ah.LeftToRight;
-        private ai mBarStyle;
+        private ProgressDirectionType mDirection = ProgressDirectionType.LeftToRight;
+        private BarStyleType mBarStyle;
         private Color barBackground = Color.DimGray;
         private Color[] fillColor = { Color.SteelBlue, Color.LightSkyBlue };
         private Color[] fillBackBackground = { Color.Gainsboro, Color.WhiteSmoke };
@@ -81,7 +81,7 @@ namespace CalnoRix
         {
             int range = progressBarMax - progressBarMin;
             double ratio = range <= 0 ? 0 : (double)(currentProgressBarLevel - progressBarMin) / range;
-            if (mDirection == ah.BottomToTop)
+            if (mDirection == ProgressDirectionType.BottomToTop)
             {
                 int h = (int)(rect.Height * ratio);
                 return new Rectangle(rect.X, rect.Bottom - h, rect.Width, h);
@@ -97,7 +97,7 @@ namespace CalnoRix
 
             Color[] back = AutoSlopAndRGBColor ? new[] { Color.Gainsboro, Color.WhiteSmoke } : fillBackBackground;
             Color[] fore = AutoSlopAndRGBColor ? new[] { Color.SteelBlue, Color.LightSkyBlue } : fillColor;
-            LinearGradientMode mode = mDirection == ah.BottomToTop ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical;
+            LinearGradientMode mode = mDirection == ProgressDirectionType.BottomToTop ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical;
 
             dcv.Clear(Color.Transparent);
             dcv.SetClip(mX);

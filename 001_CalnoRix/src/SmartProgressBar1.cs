@@ -19,8 +19,8 @@ namespace CalnoRix
         /// <summary>设置ProgressBar最小Level</summary>
         public int Minimum { set { progressBarMin = value; } }
         /// <summary>设置ProgressBar扫描方向</summary>
-        public ah Direction { set { mDirection = value; } }
-        public ai BarStyle { set { mBarStyle = value; } }
+        public ProgressDirectionType Direction { set { mDirection = value; } }
+        public BarStyleType BarStyle { set { mBarStyle = value; } }
 
         /// <summary>
         /// OutlineColor and BackColor write the same field, so whichever is set last wins.

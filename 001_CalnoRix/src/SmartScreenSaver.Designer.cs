@@ -8,10 +8,10 @@ using System.Windows.Forms;
 namespace CalnoRix
 {
     /// <summary>How the screen saver's message moves.</summary>
-    public enum bp { }
+    public enum TextDrawMoveType { }
 
     /// <summary>Screen saver action: RUN shows the saver itself; RUN_CYCLE only marks the saver active.</summary>
-    public enum bq
+    public enum ScreensaverActionModeType
     {
         RUN_CYCLE,
         RUN

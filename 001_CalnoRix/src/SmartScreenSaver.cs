@@ -25,11 +25,11 @@ namespace CalnoRix
             public string str;
             public int size;
             public bool bold;
-            public bp MoveType;
+            public TextDrawMoveType MoveType;
             public string drawMessage;
             public int MessageRefreshTimer;
 
-            public TEXTDRAWINFOS(string _str, int _size, bool _bold, bp _MoveType, string _drawMessage, int _refreshTimer)
+            public TEXTDRAWINFOS(string _str, int _size, bool _bold, TextDrawMoveType _MoveType, string _drawMessage, int _refreshTimer)
             {
                 str = _str;
                 size = _size;
@@ -64,8 +64,8 @@ namespace CalnoRix
         /// The list goes to ClearCopyColors by ref rather than being stored as given.
         /// </summary>
         public List<Color> TextDraw_FontColors { set { ClearCopyColors(value, ref _TextDraw_FontColors); } }
-        private bp _TextDraw_MoveType;
-        public bp TextDraw_MoveType { set { _TextDraw_MoveType = value; } }
+        private TextDrawMoveType _TextDraw_MoveType;
+        public TextDrawMoveType TextDraw_MoveType { set { _TextDraw_MoveType = value; } }
         private string _TextDraw_Message;
         public string TextDraw_Message { set { _TextDraw_Message = value; } }
         private int _TextDraw_RefreshInterval;
@@ -74,8 +74,8 @@ namespace CalnoRix
         public int TextDraw_MoveSpeedMin { set { _TextDraw_MoveSpeedMin = value; } }
         private int _TextDraw_MoveSpeedMax;
         public int TextDraw_MoveSpeedMax { set { _TextDraw_MoveSpeedMax = value; } }
-        private bq _ScreensaverActionMode = bq.RUN_CYCLE;
-        public bq ScreensaverActionMode
+        private ScreensaverActionModeType _ScreensaverActionMode = ScreensaverActionModeType.RUN_CYCLE;
+        public ScreensaverActionModeType ScreensaverActionMode
         {
             set
             {
@@ -244,7 +244,7 @@ namespace CalnoRix
 
                 // Only RUN mode starts ScreensaverLoop. Other modes only mark the saver active,
                 // and call Stop if a previous run thread has ended.
-                if (_ScreensaverActionMode == bq.RUN)
+                if (_ScreensaverActionMode == ScreensaverActionModeType.RUN)
                 {
                     if (ThreadRun != null)
                     {

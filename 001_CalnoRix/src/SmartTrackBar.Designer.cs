@@ -5,21 +5,21 @@ using System.Drawing.Drawing2D;
 namespace CalnoRix
 {
     /// <summary>SmartTrackBar orientation</summary>
-    public enum af
+    public enum OrientationType
     {
         Horizontal,
         Vertical
     }
 
     /// <summary>SmartTrackBar.MoveOnClick</summary>
-    public enum ag { }
+    public enum MoveOnClickType { }
 
     partial class SmartTrackBar
     {
         /// <summary>Design width the mouse coordinates are scaled from (320 px).</summary>
         private const int mGBorderWidth = 320;
 
-        private af mOrientation = af.Horizontal;
+        private OrientationType mOrientation = OrientationType.Horizontal;
         private int mSmallChangeStep = 1;
         private int mLargeChangeStep = 10;
         private int mStep = 1;
@@ -31,7 +31,7 @@ namespace CalnoRix
         private Color mBarFillColor = Color.SteelBlue;
         private Color mBarButtonColor = Color.WhiteSmoke;
         private Color mBarButtonLineColor = Color.DimGray;
-        private ag mMoveOnClick;
+        private MoveOnClickType mMoveOnClick;
         private Image mImage;
         private int mButtonPaddingH;
         private int mButtonPaddingV;
@@ -85,7 +85,7 @@ namespace CalnoRix
             get
             {
                 int half = mButtonWidth / 2;
-                return mOrientation == af.Horizontal
+                return mOrientation == OrientationType.Horizontal
                     ? new Rectangle((int)mBarCoord - half, mButtonPaddingV, mButtonWidth, Height - 2 * mButtonPaddingV - 1)
                     : new Rectangle(mButtonPaddingH, (int)mBarCoord - half, Width - 2 * mButtonPaddingH - 1, mButtonWidth);
             }
@@ -96,7 +96,7 @@ namespace CalnoRix
         {
             mGraph = e.Graphics;
             Rectangle bar, fill;
-            if (mOrientation == af.Horizontal)
+            if (mOrientation == OrientationType.Horizontal)
             {
                 int top = Height / 2 - 3;
                 bar = new Rectangle(mButtonWidth / 2, top, Math.Max(Width - mButtonWidth, 1), 6);
@@ -129,7 +129,7 @@ namespace CalnoRix
             Rectangle button = ButtonRectangle;
             SetPenStyle(mBarButtonLineColor, 1, IntPtr.Zero);
             mGraph.DrawRectangle(mCurrentPen, button);
-            if (mOrientation == af.Horizontal)
+            if (mOrientation == OrientationType.Horizontal)
                 mGraph.DrawLine(mCurrentPen, (int)mBarCoord, button.Top + 3, (int)mBarCoord, button.Bottom - 3);
             else
                 mGraph.DrawLine(mCurrentPen, button.Left + 3, (int)mBarCoord, button.Right - 3, (int)mBarCoord);

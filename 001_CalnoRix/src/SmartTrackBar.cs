@@ -10,7 +10,7 @@ namespace CalnoRix
     [Microsoft.CompactFramework.Design.ToolboxBitmapAttribute("typeof(SmartTrackBar)")]
     public partial class SmartTrackBar : System.Windows.Forms.Control
     {
-        public af Orientation { set { mOrientation = value; } }
+        public OrientationType Orientation { set { mOrientation = value; } }
         public bool InitVisible { set { Visible = value; } }
         /// <summary>
         /// 设置小步改变值，键盘控制
@@ -41,10 +41,10 @@ namespace CalnoRix
             {
                 {
                     // Stored as given, with no range check.
-                    mCurrentValue = (double)value;
+                    mCurrentValue = value;
                     // Vertical bars run inverted, so RangeMax sits at the top where the coordinate
                     // is smallest.
-                    if (mOrientation == af.Horizontal)
+                    if (mOrientation == OrientationType.Horizontal)
                         mBarCoord = (float)((mGlobalWidth - mButtonWidth) * (value - RangeMin) / (RangeMax - RangeMin) + (mButtonWidth / 2));
                     else
                         mBarCoord = (float)((mGlobalHeight - mButtonWidth) * (value - RangeMax) / (RangeMin - RangeMax) + (mButtonWidth / 2));
@@ -60,7 +60,7 @@ namespace CalnoRix
         public Color BarFillColor { set { mBarFillColor = value; } }
         public Color BarButtonColor { set { mBarButtonColor = value; } }
         public Color BarButtonLineColor { set { mBarButtonLineColor = value; } }
-        public ag MoveOnClick { set { mMoveOnClick = value; } }
+        public MoveOnClickType MoveOnClick { set { mMoveOnClick = value; } }
         public Image ButtonImage { set { mImage = value; } }
 
         /// <summary>
@@ -94,11 +94,11 @@ namespace CalnoRix
         /// This changes the shared pen in place, so everything drawing with it afterwards gets this
         /// colour and width.
         /// </summary>
-        protected void SetPenStyle(Color color, int width, IntPtr hdc) { this.mCurrentPen = this.mPen; Pen mCurrentPen = this.mCurrentPen; mCurrentPen.Color = color; float penWidth = (float)width; mCurrentPen.Width = (float)penWidth; mCurrentPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid; }
+        protected void SetPenStyle(Color color, int width, IntPtr hdc) { this.mCurrentPen = this.mPen; this.mCurrentPen.Color = color; this.mCurrentPen.Width = width; this.mCurrentPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid; }
         protected void SetPenStyle_Designed(Color color, int width, IntPtr hdc) { }
         protected void SetBrushStyle(Color color, IntPtr hdc) { }
         protected void SetBrushStyle_Designed(Color color, IntPtr hdc) { }
-        protected void Line(int x1, int y1, int x2, int y2, IntPtr hdc) { mPen.Color = mBarOutLineColor; mPen.Width = 1f; mPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid; Graphics graphics = mGraph; graphics.DrawLine(this.mCurrentPen, (int)x1, y1, (int)x2, y2); }
+        protected void Line(int x1, int y1, int x2, int y2, IntPtr hdc) { mPen.Color = mBarOutLineColor; mPen.Width = 1f; mPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid; mGraph.DrawLine(this.mCurrentPen, x1, y1, x2, y2); }
         protected void Line_Designed(int x1, int y1, int x2, int y2, IntPtr hdc) { }
         public void BarOutLineColor1(Color color) { mBarOutLineColor = color; }
 
@@ -143,7 +143,7 @@ namespace CalnoRix
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (mOrientation == af.Horizontal)
+            if (mOrientation == OrientationType.Horizontal)
             {
                 // A press within half a button width of the knob centre starts a drag. The press
                 // point and knob position are kept so later moves apply only the offset.
@@ -185,7 +185,7 @@ namespace CalnoRix
         {
             base.OnMouseMove(e);
             double H1, H2, H3;
-            if (mOrientation == af.Horizontal)
+            if (mOrientation == OrientationType.Horizontal)
             {
                 // The knob follows the finger's displacement. Pressing at 50 with the knob at 60,
                 // then moving to 70, puts it at 80.

@@ -5,19 +5,19 @@ using System.Windows.Forms;
 namespace CalnoRix
 {
     /// <summary>Vertical alignment of SmartUpDown's text part</summary>
-    public enum bl
+    public enum UpDownTextVAlignType
     {
         Center
     }
 
     /// <summary>Horizontal alignment of SmartUpDown's text part</summary>
-    public enum bm
+    public enum UpDownTextHAlignType
     {
         Top
     }
 
     /// <summary>SmartUpDown.LayoutStyle: where the buttons sit around the text part.</summary>
-    public enum bn
+    public enum LayoutStyleType
     {
         FILTER_ONLY,
         VERTICAL,
@@ -32,7 +32,7 @@ namespace CalnoRix
         private UpDownText Filter;
         private UpDownButton IncBut;
         private UpDownButton DecBut;
-        private bn ilayoutstyle = bn.HORIZONTAL;
+        private LayoutStyleType ilayoutstyle = LayoutStyleType.HORIZONTAL;
 
         private int _istep = 1;
         private decimal _fistep;
@@ -113,12 +113,12 @@ namespace CalnoRix
             _BackPictureBox2.Bounds = ClientRectangle;
             switch (ilayoutstyle)
             {
-                case bn.HORIZONTAL:
-                case bn.HORIZONTAL_INV:
+                case LayoutStyleType.HORIZONTAL:
+                case LayoutStyleType.HORIZONTAL_INV:
                     IncBut.Width = DecBut.Width = Height;
                     break;
-                case bn.VERTICAL:
-                case bn.VERTICAL_INV:
+                case LayoutStyleType.VERTICAL:
+                case LayoutStyleType.VERTICAL_INV:
                     IncBut.Height = DecBut.Height = VLabel.Height = Height / 3;
                     break;
             }
@@ -188,8 +188,8 @@ namespace CalnoRix
             private Color m_TextColor = Color.Black;
             private Point m_TextLocation = Point.Empty;
             private bool m_BorderLine = true;
-            public bl TextVAlign;
-            public bm TextHAlign;
+            public UpDownTextVAlignType TextVAlign;
+            public UpDownTextHAlignType TextHAlign;
             public int TextLabelWidth;
             public int TextLabelHeight;
 

@@ -119,7 +119,7 @@ namespace CalnoRix
             }
         }
 
-        public bl TextVAlign
+        public UpDownTextVAlignType TextVAlign
         {
             set
             {
@@ -127,7 +127,7 @@ namespace CalnoRix
             }
         }
 
-        public bm TextHAlign
+        public UpDownTextHAlignType TextHAlign
         {
             set
             {
@@ -180,7 +180,7 @@ namespace CalnoRix
             set
             {
                 // In VERTICAL layout DecBut is hidden, so the size goes to IncBut instead.
-                if (ilayoutstyle == bn.VERTICAL)
+                if (ilayoutstyle == LayoutStyleType.VERTICAL)
                     IncBut.Size = value;
                 else
                     DecBut.Size = value;
@@ -416,7 +416,7 @@ namespace CalnoRix
             }
         }
 
-        public bn LayoutStyle
+        public LayoutStyleType LayoutStyle
         {
             set
             {
@@ -463,11 +463,11 @@ namespace CalnoRix
             switch (ilayoutstyle)
             {
                 // Hides both labels but leaves the buttons' visibility and docking as they were.
-                case bn.FILTER_ONLY:
+                case LayoutStyleType.FILTER_ONLY:
                     HLabel.Visible = false;
                     VLabel.Visible = false;
                     break;
-                case bn.VERTICAL:
+                case LayoutStyleType.VERTICAL:
                     HLabel.Visible = false;
                     VLabel.Visible = true;
                     IncBut.Visible = true;
@@ -476,7 +476,7 @@ namespace CalnoRix
                     Filter.Dock = DockStyle.Fill;
                     VLabel.Dock = DockStyle.Bottom;
                     break;
-                case bn.VERTICAL_INV:
+                case LayoutStyleType.VERTICAL_INV:
                     HLabel.Visible = false;
                     VLabel.Visible = true;
                     DecBut.Visible = true;
@@ -484,13 +484,13 @@ namespace CalnoRix
                     // Filter is undocked while its alignment changes, then docked again as Fill
                     // below.
                     Filter.Dock = DockStyle.None;
-                    Filter.TextVAlign = bl.Center;
-                    Filter.TextHAlign = bm.Top;
+                    Filter.TextVAlign = UpDownTextVAlignType.Center;
+                    Filter.TextHAlign = UpDownTextHAlignType.Top;
                     DecBut.Dock = DockStyle.Top;
                     Filter.Dock = DockStyle.Fill;
                     VLabel.Dock = DockStyle.Bottom;
                     break;
-                case bn.HORIZONTAL:
+                case LayoutStyleType.HORIZONTAL:
                     HLabel.Visible = true;
                     VLabel.Visible = false;
                     IncBut.Visible = true;
@@ -500,7 +500,7 @@ namespace CalnoRix
                     IncBut.Dock = DockStyle.Left;
                     Filter.Dock = DockStyle.Fill;
                     break;
-                case bn.HORIZONTAL_INV:
+                case LayoutStyleType.HORIZONTAL_INV:
                     HLabel.Visible = true;
                     VLabel.Visible = false;
                     IncBut.Visible = true;
@@ -518,7 +518,7 @@ namespace CalnoRix
         protected override void OnResize(EventArgs e)
         {
             // FILTER_ONLY keeps its sizes on resize.
-            if (ilayoutstyle != bn.FILTER_ONLY)
+            if (ilayoutstyle != LayoutStyleType.FILTER_ONLY)
                 ClacControlSize();
 
             base.OnResize(e);

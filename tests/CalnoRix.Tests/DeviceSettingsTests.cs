@@ -54,13 +54,13 @@ namespace CalnoRix.Tests
             Host.SendCommand("?DISPLAY_SETBACKLIGHTSTATUS ON");
             UiHelper.WithModal(display.BacklightControlDialogBox, f => { shown = ShownButtons(f); ClickButton(f, "Backlight OFF"); });
             Assert.Equal("[Backlight ON][Backlight OFF]", shown);
-            Assert.Equal(be.ON, display.BacklightOnOffStatus);
+            Assert.Equal(DisplayStatusType.ON, display.BacklightOnOffStatus);
             UiHelper.WithModal(display.BacklightControlDialogBox, f => ClickButton(f, "Backlight ON"));
-            Assert.Equal(be.OFF, display.BacklightOnOffStatus);
+            Assert.Equal(DisplayStatusType.OFF, display.BacklightOnOffStatus);
 
             Host.SendCommand("?DISPLAY_SETBACKLIGHTSTATUS OFF");
             UiHelper.WithModal(display.BacklightControlDialogBox, f => ClickButton(f, "Backlight OFF"));
-            Assert.Equal(be.ON, display.BacklightOnOffStatus);
+            Assert.Equal(DisplayStatusType.ON, display.BacklightOnOffStatus);
         }
 
         [Fact]
@@ -68,22 +68,22 @@ namespace CalnoRix.Tests
         {
             CDisplay display = new CDisplay(0);
             byte[] port;
-            foreach (bf rotation in new[] { bf.Normal_FLIP, bf.Normal_MIRROR, bf.Normal_X0 })
+            foreach (LCDRotationType rotation in new[] { LCDRotationType.Normal_FLIP, LCDRotationType.Normal_MIRROR, LCDRotationType.Normal_X0 })
             {
                 display.SetLCDRotation(rotation);
                 bf_dll.OAL_F_FPGA_InputPortRead((int)AddressList.ADDRESS_INFORMATION2, out port);
                 Assert.Equal((int)rotation, port[0] & 0x07);
             }
-            display.SetLCDRotation_Save(bf.Normal_MIRROR);
+            display.SetLCDRotation_Save(LCDRotationType.Normal_MIRROR);
             Assert.Equal(0x6, CStruct_External.SetLCDRotationvalue);
-            display.MouseCursor = be.Hide;
-            display.MouseCursor = be.Arrow;
+            display.MouseCursor = DisplayStatusType.Hide;
+            display.MouseCursor = DisplayStatusType.Arrow;
         }
 
         [Fact]
         public void KeyboardLayoutGoesToTheHostAsItsId()
         {
-            new InputPanelCon().Current_KeyBoard = bg.NumPad_KeyBoard;
+            new InputPanelCon().Current_KeyBoard = KeyBoardType.NumPad_KeyBoard;
             Host.SendCommand("?GETKBDLAYOUT");
             Assert.Equal("a80775d1-34f9-4c73-b68c-c0f564824181", Host.ReturnValue);
         }

@@ -152,7 +152,7 @@ namespace CalnoRix.Tests
             Rectangle fill = Extent(Draw(bar), c => c.R > 200 && c.G < 50 && c.B < 50);
             Assert.InRange(fill.Width, 48, 52);
 
-            bar.Direction = ah.BottomToTop;
+            bar.Direction = ProgressDirectionType.BottomToTop;
             fill = Extent(Draw(bar), c => c.R > 200 && c.G < 50 && c.B < 50);
             Assert.InRange(fill.Height, 4, 6);
             Assert.InRange(fill.Bottom, 18, 20);
@@ -195,12 +195,12 @@ namespace CalnoRix.Tests
             list.ItemOffsetGap = 30;
             list.AddItem("a");
             list.AddItem("b");
-            list.ItemAddOrder = ac.Descending;
+            list.ItemAddOrder = ItemAddOrderType.Descending;
             list.AddItem("c");
             Assert.Equal(new[] { "c", "a", "b" }, list.Items.ToArray());
 
-            list.ItemAddOrder = ac.Smart;
-            list.ItemAddOrder = ac.Ascending;
+            list.ItemAddOrder = ItemAddOrderType.Smart;
+            list.ItemAddOrder = ItemAddOrderType.Ascending;
             list.AddItem("d");
             Assert.Equal(4, list.ItemCount);
 

@@ -100,7 +100,7 @@ namespace CalnoRix.Tests
                 form.Show();
                 int timeouts = 0;
                 saver.ONScreenSaverTimeOut += (s, e) => timeouts++;
-                saver.ScreensaverActionMode = bq.RUN;
+                saver.ScreensaverActionMode = ScreensaverActionModeType.RUN;
                 saver.TextDraw_Message = "Touch the screen";
                 saver.TextDraw_FontColors = new List<Color> { Color.Yellow };
                 saver.ScreenSaverTimeoutSec = 1;
