@@ -63,19 +63,19 @@ namespace CalnoRix
         /// SysTime.exe is used on Windows CE and timedate.cpl elsewhere. The DateTime is used only
         /// for that check.
         /// </summary>
-        public void SetSystemDateTime(DateTime o)
+        public void SetSystemDateTime(DateTime dateTime)
         {
             bool retvalue;
             if (bf_dll.IsWince())
             {
-                    retvalue = ((IHostSys)Runtime.HostingObject).ControlSettingauthentication(o);
+                    retvalue = ((IHostSys)Runtime.HostingObject).ControlSettingauthentication(dateTime);
                     if (retvalue == true)
                         System.Diagnostics.Process.Start("SysTime.exe");
 
             }
             else
             {
-                retvalue = ((IHostSys)Runtime.HostingObject).ControlSettingauthentication(o);
+                retvalue = ((IHostSys)Runtime.HostingObject).ControlSettingauthentication(dateTime);
                 if (retvalue == true)
                     Process.Start("timedate.cpl");
             }

@@ -210,7 +210,7 @@ namespace CalnoRix
         /// bits of the INFORMATION2 port byte. This method differs from SetLCDRotation_Save only in
         /// passing false as the last argument of the port write.
         /// </summary>
-        public void SetLCDRotation(LCDRotationType o)
+        public void SetLCDRotation(LCDRotationType rotation)
         {
             byte[] outdata;
             // Reset first, so a value outside the four cases leaves the code at 0.
@@ -218,7 +218,7 @@ namespace CalnoRix
             // Indexing outdata[0] below assumes the read returns at least one byte.
             bf_dll.OAL_F_FPGA_InputPortRead((int)AddressList.ADDRESS_INFORMATION2, out outdata);
 
-            switch (o)
+            switch (rotation)
             {
                 //정상방향
                 case LCDRotationType.Normal_X0:
@@ -274,14 +274,14 @@ namespace CalnoRix
         /// Same register writes and bit masking as SetLCDRotation, but passes true as the last
         /// argument of the port write.
         /// </summary>
-        public void SetLCDRotation_Save(LCDRotationType o)
+        public void SetLCDRotation_Save(LCDRotationType rotation)
         {
             byte[] outdata;
             // Reset first, so a value outside the four cases leaves the code at 0.
             CStruct_External.SetLCDRotationvalue = 0x0;
             bf_dll.OAL_F_FPGA_InputPortRead((int)AddressList.ADDRESS_INFORMATION2, out outdata);
 
-            switch (o)
+            switch (rotation)
             {
                 //정상방향
                 case LCDRotationType.Normal_X0:

@@ -233,7 +233,7 @@ namespace CalnoRix
         /// <summary>
         /// Repeated calls return early because of the isDispose flag.
         /// </summary>
-        protected override void Dispose(bool o)
+        protected override void Dispose(bool disposing)
         {
             if (isDispose) return;
             isDispose = true;
@@ -258,9 +258,9 @@ namespace CalnoRix
                 innerCheck.Dispose();
                 innerCheck = null;
             }
-            base.Dispose(o);
+            base.Dispose(disposing);
         }
-        public void UserNotSupported_SetImage(Image o)
+        public void UserNotSupported_SetImage(Image image)
         {
             return;
         }
@@ -268,30 +268,30 @@ namespace CalnoRix
         /// base.OnClick is skipped, so this control never raises Click. Presses are handled through
         /// innerCheck.OnClicked.
         /// </summary>
-        protected override void OnClick(EventArgs o)
+        protected override void OnClick(EventArgs e)
         {
             return;
         }
-        protected override void OnDoubleClick(EventArgs o)
+        protected override void OnDoubleClick(EventArgs e)
         {
             return;
         }
         /// <summary>
         /// This is left empty so the background is filled only once, in OnPaint.
         /// </summary>
-        protected override void OnPaintBackground(PaintEventArgs o)
+        protected override void OnPaintBackground(PaintEventArgs e)
         {
             // background is draw by brush(o.Graphics, this.ClientRectangle) in this.Paint event
         }
 
-        protected override void OnPaint(PaintEventArgs o)
+        protected override void OnPaint(PaintEventArgs e)
         {
             if (Image != null)
                 UserNotSupported_SetImage(null);
             if (commonIN.TouchPanelClient != null &&
                 ((IInnerForm)Parent).SmartPanelActived)
             {
-                Graphics g = o.Graphics;
+                Graphics g = e.Graphics;
                 Brush br;
                 Pen pen;
                 Point Location = innerCheck.Location;
@@ -334,12 +334,12 @@ namespace CalnoRix
         /// base runs first so MouseDown subscribers still get the event. Without a touch panel
         /// client a press acts as with the client's default effect.
         /// </summary>
-        protected override void OnMouseDown(MouseEventArgs o)
+        protected override void OnMouseDown(MouseEventArgs e)
         {
-            base.OnMouseDown(o);
+            base.OnMouseDown(e);
             if (commonIN.TouchPanelClient == null || commonIN.TouchPanelClient.Effect)
             {
-                PressAt(o.X, o.Y);
+                PressAt(e.X, e.Y);
             }
         }
     }

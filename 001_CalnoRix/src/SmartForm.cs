@@ -113,34 +113,34 @@ namespace CalnoRix
         {
         }
 
-        public void AddChildForm(Form o)
+        public void AddChildForm(Form form)
         {
             return;
         }
-        public void AddChildForm(SmartInnerForm o)
+        public void AddChildForm(SmartInnerForm form)
         {
             return;
         }
 
         public class NoneBlockingDialog
         {
-            public NoneBlockingDialog(Form o)
+            public NoneBlockingDialog(Form form)
             {
                 return;
             }
 
-            public void ShowDialogNoneBlock(Form o)
+            public void ShowDialogNoneBlock(Form form)
             {
                 return;
             }
         }
 
-        public void ShowDialog_NoneBlocking(Type o)
+        public void ShowDialog_NoneBlocking(Type formType)
         {
             return;
         }
 
-        public void ShowDialog_NoneBlocking(Type o, int left, int top)
+        public void ShowDialog_NoneBlocking(Type formType, int left, int top)
         {
             return;
         }
@@ -160,17 +160,17 @@ namespace CalnoRix
             return;
         }
 
-        protected override void OnResize(EventArgs o)
+        protected override void OnResize(EventArgs e)
         {
             return;
         }
 
-        protected override void OnPaintBackground(PaintEventArgs o)
+        protected override void OnPaintBackground(PaintEventArgs e)
         {
             return;
         }
 
-        protected override void Dispose(bool o)
+        protected override void Dispose(bool disposing)
         {
             return;
         }
@@ -178,12 +178,12 @@ namespace CalnoRix
         /*
          * Main Form Handler
         */
-        protected override void OnDoubleClick(EventArgs o)
+        protected override void OnDoubleClick(EventArgs e)
         {
             return;
         }
 
-        protected override void OnMouseDown(MouseEventArgs o)
+        protected override void OnMouseDown(MouseEventArgs e)
         {
             return;
         }

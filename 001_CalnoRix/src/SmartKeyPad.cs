@@ -204,51 +204,22 @@ namespace CalnoRix
         /// </summary>
         /// <param name="LeftOffset">좌표 X</param>
         /// <param name="TopOffset">좌표 Y</param>
-        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, object o)
+        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, object targetObject)
         {
             // Every overload stores an INPUTKEY entry in ListCustomKeyInfo. Omitted values default
             // to key value 1, empty text and null images. Painting and hit testing iterate
             // ListKeyInfo.
-            object[] OBJECT1 = InitKeyInfo(LeftOffset, TopOffset, 1, "", 1, o, KEYVALUETYPE.INPUTKEY, null, null);
+            object[] OBJECT1 = InitKeyInfo(LeftOffset, TopOffset, 1, "", 1, targetObject, KEYVALUETYPE.INPUTKEY, null, null);
             ListCustomKeyInfo.Add(OBJECT1);
         }
-        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, int keyValue, object o)
+        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, int keyValue, object targetObject)
         {
-            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, keyValue, "", 1, o, KEYVALUETYPE.INPUTKEY, null, null);
+            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, keyValue, "", 1, targetObject, KEYVALUETYPE.INPUTKEY, null, null);
             ListCustomKeyInfo.Add(oKeyInfo);
         }
-        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, string keyText, object o)
+        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, string keyText, object targetObject)
         {
-            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, 1, keyText, 1, o, KEYVALUETYPE.INPUTKEY, null, null);
-            ListCustomKeyInfo.Add(oKeyInfo);
-        }
-
-        /// <summary>
-        /// 지정한 좌표와 텍스트박스, 키버튼 정보 설정으로 키패드 버튼 리스트에 추가 한다
-        /// </summary>
-        /// <param name="LeftOffset">좌표 X</param>
-        /// <param name="TopOffset">좌표 Y</param>
-        /// <param name="keyText">키패드 버튼의 출력 텍스트</param>
-        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, int keyValue, string keyText, object o)
-        {
-            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, keyValue, keyText, 1, o, KEYVALUETYPE.INPUTKEY, null, null);
-            ListCustomKeyInfo.Add(oKeyInfo);
-        }
-
-        /// <summary>
-        /// 지정한 좌표와 텍스트박스, 키버튼 정보 설정으로 키패드 버튼 리스트에 추가 한다
-        /// </summary>
-        /// <param name="LeftOffset">좌표 X</param>
-        /// <param name="TopOffset">좌표 Y</param>
-        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, Image keyUp, Image keyDown, object o)
-        {
-            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, 1, "", 1, o, KEYVALUETYPE.INPUTKEY, keyUp, keyDown);
-            ListCustomKeyInfo.Add(oKeyInfo);
-        }
-
-        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, int keyValue, Image keyUp, Image keyDown, object o)
-        {
-            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, keyValue, "", 1, o, KEYVALUETYPE.INPUTKEY, keyUp, keyDown);
+            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, 1, keyText, 1, targetObject, KEYVALUETYPE.INPUTKEY, null, null);
             ListCustomKeyInfo.Add(oKeyInfo);
         }
 
@@ -258,16 +229,45 @@ namespace CalnoRix
         /// <param name="LeftOffset">좌표 X</param>
         /// <param name="TopOffset">좌표 Y</param>
         /// <param name="keyText">키패드 버튼의 출력 텍스트</param>
-        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, Image keyUp, Image keyDown, string keyText, object o)
+        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, int keyValue, string keyText, object targetObject)
         {
-            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, 1, keyText, 1, o, KEYVALUETYPE.INPUTKEY, keyUp, keyDown);
+            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, keyValue, keyText, 1, targetObject, KEYVALUETYPE.INPUTKEY, null, null);
+            ListCustomKeyInfo.Add(oKeyInfo);
+        }
+
+        /// <summary>
+        /// 지정한 좌표와 텍스트박스, 키버튼 정보 설정으로 키패드 버튼 리스트에 추가 한다
+        /// </summary>
+        /// <param name="LeftOffset">좌표 X</param>
+        /// <param name="TopOffset">좌표 Y</param>
+        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, Image keyUp, Image keyDown, object targetObject)
+        {
+            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, 1, "", 1, targetObject, KEYVALUETYPE.INPUTKEY, keyUp, keyDown);
+            ListCustomKeyInfo.Add(oKeyInfo);
+        }
+
+        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, int keyValue, Image keyUp, Image keyDown, object targetObject)
+        {
+            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, keyValue, "", 1, targetObject, KEYVALUETYPE.INPUTKEY, keyUp, keyDown);
+            ListCustomKeyInfo.Add(oKeyInfo);
+        }
+
+        /// <summary>
+        /// 지정한 좌표와 텍스트박스, 키버튼 정보 설정으로 키패드 버튼 리스트에 추가 한다
+        /// </summary>
+        /// <param name="LeftOffset">좌표 X</param>
+        /// <param name="TopOffset">좌표 Y</param>
+        /// <param name="keyText">키패드 버튼의 출력 텍스트</param>
+        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, Image keyUp, Image keyDown, string keyText, object targetObject)
+        {
+            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, 1, keyText, 1, targetObject, KEYVALUETYPE.INPUTKEY, keyUp, keyDown);
             ListCustomKeyInfo.Add(oKeyInfo);
         }
 
 
-        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, int keyValue, Image keyUp, Image keyDown, string keyText, object o)
+        public void SetKeyInfoAdd(int LeftOffset, int TopOffset, int keyValue, Image keyUp, Image keyDown, string keyText, object targetObject)
         {
-            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, keyValue, keyText, 1, o, KEYVALUETYPE.INPUTKEY, keyUp, keyDown);
+            object[] oKeyInfo = InitKeyInfo(LeftOffset, TopOffset, keyValue, keyText, 1, targetObject, KEYVALUETYPE.INPUTKEY, keyUp, keyDown);
             ListCustomKeyInfo.Add(oKeyInfo);
         }
         /// <summary>

@@ -209,7 +209,7 @@ namespace CalnoRix
             }
         }
 
-        public void UserNotSupported_SetImage(Image o)
+        public void UserNotSupported_SetImage(Image image)
         {
             return;
         }
@@ -217,7 +217,7 @@ namespace CalnoRix
         /// <summary>
         /// base.OnClick is skipped, so this label never raises Click.
         /// </summary>
-        protected override void OnClick(EventArgs o)
+        protected override void OnClick(EventArgs e)
         {
             return;
         }
@@ -225,7 +225,7 @@ namespace CalnoRix
         /// <summary>
         /// The cached buffer is dropped so the next paint allocates a bitmap matching the new size.
         /// </summary>
-        protected override void OnResize(EventArgs o)
+        protected override void OnResize(EventArgs e)
         {
             base.Size = base.Size;
             base.Height = base.Height;
@@ -236,7 +236,7 @@ namespace CalnoRix
             }
         }
 
-        protected override void OnPaintBackground(PaintEventArgs o)
+        protected override void OnPaintBackground(PaintEventArgs e)
         {
             // background is draw by brush(o.Graphics, this.ClientRectangle) in this.Paint event
         }
@@ -246,14 +246,14 @@ namespace CalnoRix
         /// the screen in one DrawImage.
         /// </summary>
         Bitmap backImage;
-        protected override void OnPaint(PaintEventArgs o)
+        protected override void OnPaint(PaintEventArgs e)
         {
             if (Image != null)
                 UserNotSupported_SetImage(null);
             if (commonIN.TouchPanelClient != null &&
                 ((IInnerForm)Parent).SmartPanelActived)
             {
-                Graphics g = o.Graphics;
+                Graphics g = e.Graphics;
 
                 // With zero width or height no bitmap is created and nothing is painted.
                 if (backImage == null && this.Width > 0 && this.Height > 0)
@@ -304,17 +304,17 @@ namespace CalnoRix
         /// <summary>
         /// Key presses are swallowed without calling base, so KeyPress is not raised.
         /// </summary>
-        protected override void OnKeyPress(KeyPressEventArgs o)
+        protected override void OnKeyPress(KeyPressEventArgs e)
         {
             return;
         }
 
-        public void SetDoubleClickEnable(bool o)
+        public void SetDoubleClickEnable(bool enable)
         {
-            this.doubleClickEnable = o;
+            this.doubleClickEnable = enable;
         }
 
-        protected override void OnDoubleClick(EventArgs o)
+        protected override void OnDoubleClick(EventArgs e)
         {
             return;
         }
@@ -323,7 +323,7 @@ namespace CalnoRix
         /// This is guarded by isDispose so repeated calls return early. The paint subscription and
         /// the cached buffer are released before base disposal.
         /// </summary>
-        protected override void Dispose(bool o)
+        protected override void Dispose(bool disposing)
         {
             if (isDispose) return;
             isDispose = true;
@@ -333,8 +333,8 @@ namespace CalnoRix
                 innerPictureBox_.Paint -= new PaintEventHandler(InnerPictureBox_Paint);
                 innerPictureBox_ = null;
             }
-            if (o && backImage != null) backImage.Dispose();
-            base.Dispose(o);
+            if (disposing && backImage != null) backImage.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

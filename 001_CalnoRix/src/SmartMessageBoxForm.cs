@@ -200,11 +200,11 @@ namespace CalnoRix
             }
         }
 
-        public void SetMsgBoxButtonMode(MessageBoxButtons o)
+        public void SetMsgBoxButtonMode(MessageBoxButtons buttons)
         {
         }
 
-        public void SetThemeColor(THEMECOLOR o)
+        public void SetThemeColor(THEMECOLOR themeColor)
         {
         }
 
