@@ -51,7 +51,7 @@ namespace CalnoRix
         private int oldp;
 
         /// <summary>Outline of the control, rebuilt by SetupNewGraphicsPath on each paint.</summary>
-        private GraphicsPath mx = new GraphicsPath();
+        private GraphicsPath mOutlinePath = new GraphicsPath();
         private int mBorderSize;
         private Color mBackColor = Color.White;
         private Color mBorderColor = Color.DimGray;

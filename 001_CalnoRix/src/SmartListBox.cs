@@ -132,7 +132,7 @@ namespace CalnoRix
         {
             if (disposing == true)
             {
-                if (mx != null) mx.Dispose();
+                if (mOutlinePath != null) mOutlinePath.Dispose();
             }
             base.Dispose(disposing);
             base.Focus();
@@ -165,9 +165,9 @@ namespace CalnoRix
                 base.OnPaintBackground(e);
 
 
-            SetupNewGraphicsPath(ref mx, mBorderSize);
-            using (SolidBrush brush = new SolidBrush(mBackColor)) e.Graphics.FillPath(brush, mx);
-            using (Pen pen = new Pen(mBorderColor, mBorderWidth)) e.Graphics.DrawPath(pen, mx);
+            SetupNewGraphicsPath(ref mOutlinePath, mBorderSize);
+            using (SolidBrush brush = new SolidBrush(mBackColor)) e.Graphics.FillPath(brush, mOutlinePath);
+            using (Pen pen = new Pen(mBorderColor, mBorderWidth)) e.Graphics.DrawPath(pen, mOutlinePath);
         }
 
         protected override void OnResize(EventArgs e)

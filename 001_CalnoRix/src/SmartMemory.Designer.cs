@@ -31,12 +31,12 @@ namespace CalnoRix
         private double mAutoFreeProMemoryAlarm;
         /// <summary>Root folders of the external storage found by the last detection (SD card, flash disk).</summary>
         private string[] ExtStorageInformation;
-        private readonly MemoryHelper mX;
+        private readonly MemoryHelper mHelper;
 
         public SmartMemory()
         {
-            mX = new MemoryHelper(this);
-            mX.AllMemtryInformation();
+            mHelper = new MemoryHelper(this);
+            mHelper.AllMemtryInformation();
         }
 
         /// <summary>Gathers the memory figures, shows them on the parent window and runs the alarm and storage timers.</summary>

@@ -37,8 +37,8 @@ namespace CalnoRix
             // Only option states 1 and 2 build an outline. Any other value draws no frame.
             switch (mOptionState)
             {
-                case 1: if (mX != null) mX.RoundRect1(ref rect, ref mx, true); break;
-                case 2: if (mX != null) mX.RoundRect2(ref rect, ref mx, true); break;
+                case 1: if (mOutline != null) mOutline.RoundRect1(ref rect, ref mOutlinePath, true); break;
+                case 2: if (mOutline != null) mOutline.RoundRect2(ref rect, ref mOutlinePath, true); break;
             }
 
             // This runs on every repaint.
@@ -61,8 +61,8 @@ namespace CalnoRix
             {
                 switch (mOptionState)
                 {
-                    case 1: if (mX != null) mX.RoundRect1(ref rect, ref mx, false); break;
-                    case 2: if (mX != null) mX.RoundRect2(ref rect, ref mx, false); break;
+                    case 1: if (mOutline != null) mOutline.RoundRect1(ref rect, ref mOutlinePath, false); break;
+                    case 2: if (mOutline != null) mOutline.RoundRect2(ref rect, ref mOutlinePath, false); break;
                 }
             }
         }
@@ -81,7 +81,7 @@ namespace CalnoRix
             // finalization.
             if (disposing == true)
             {
-                if (mX != null) mX.Dispose();
+                if (mOutline != null) mOutline.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -38,7 +38,7 @@ namespace CalnoRix
         /// <summary>Size of the last percentage text.</summary>
         private SizeF size;
         /// <summary>Outline of the bar (rounded when RoundedCorners is set).</summary>
-        private GraphicsPath mX;
+        private GraphicsPath mOutlinePath;
 
         public SmartProgressBar()
         {
@@ -58,21 +58,21 @@ namespace CalnoRix
             if (contextForScreen != null) contextForScreen.Dispose();
             contextForScreen = this.CreateGraphics();
 
-            if (mX != null) mX.Dispose();
-            mX = new GraphicsPath();
+            if (mOutlinePath != null) mOutlinePath.Dispose();
+            mOutlinePath = new GraphicsPath();
             int r = useRoundCorners ? Math.Min(rect.Height, rect.Width) / 3 : 0;
             Rectangle box = new Rectangle(rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
             if (r > 1)
             {
-                mX.AddArc(box.Left, box.Top, r, r, 180, 90);
-                mX.AddArc(box.Right - r, box.Top, r, r, 270, 90);
-                mX.AddArc(box.Right - r, box.Bottom - r, r, r, 0, 90);
-                mX.AddArc(box.Left, box.Bottom - r, r, r, 90, 90);
-                mX.CloseFigure();
+                mOutlinePath.AddArc(box.Left, box.Top, r, r, 180, 90);
+                mOutlinePath.AddArc(box.Right - r, box.Top, r, r, 270, 90);
+                mOutlinePath.AddArc(box.Right - r, box.Bottom - r, r, r, 0, 90);
+                mOutlinePath.AddArc(box.Left, box.Bottom - r, r, r, 90, 90);
+                mOutlinePath.CloseFigure();
             }
             else
             {
-                mX.AddRectangle(box);
+                mOutlinePath.AddRectangle(box);
             }
         }
 
@@ -100,7 +100,7 @@ namespace CalnoRix
             LinearGradientMode mode = mDirection == ProgressDirectionType.BottomToTop ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical;
 
             dcv.Clear(Color.Transparent);
-            dcv.SetClip(mX);
+            dcv.SetClip(mOutlinePath);
             using (LinearGradientBrush brush = new LinearGradientBrush(rect, back[0], back[1], mode))
                 dcv.FillRectangle(brush, rect);
             Rectangle level = LevelRectangle(rect);
@@ -109,7 +109,7 @@ namespace CalnoRix
                     dcv.FillRectangle(brush, level);
             dcv.ResetClip();
             using (Pen pen = new Pen(barBackground))
-                dcv.DrawPath(pen, mX);
+                dcv.DrawPath(pen, mOutlinePath);
 
             if (DrawPercentage)
                 calculateAndDrawPercentage(ref rect, ref size);

@@ -102,7 +102,7 @@ namespace CalnoRix
         {
             if (disposing == true)
             {
-                if (mX != null) mX.Dispose();
+                if (mOutlinePath != null) mOutlinePath.Dispose();
             }
             base.Dispose(disposing);
             base.Focus();

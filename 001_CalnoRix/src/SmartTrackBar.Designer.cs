@@ -46,7 +46,7 @@ namespace CalnoRix
         private int mInitialCoord;
 
         /// <summary>Outline of the control, rebuilt by SetupNewGraphicsPath on each paint.</summary>
-        private GraphicsPath mx = new GraphicsPath();
+        private GraphicsPath mOutlinePath = new GraphicsPath();
         private Pen mPen = new Pen(Color.DimGray, 1f);
         private Pen mCurrentPen;
         private Graphics mGraph;

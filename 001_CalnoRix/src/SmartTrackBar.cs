@@ -88,7 +88,7 @@ namespace CalnoRix
         /// <summary>
         /// The arc sizes and hdc are ignored. The path always receives a plain rectangle.
         /// </summary>
-        protected void RoundRects(IntPtr hdc, int x, int y, int arcWidth, int width, int height, int arcHeight) { GraphicsPath path = this.mOptionState == 1 ? new GraphicsPath() : this.mx; path.Reset(); path.AddRectangle(new Rectangle(x, y, width, height)); if (this.mx != null && this.mx != path) this.mx.Dispose(); this.mx = path; }
+        protected void RoundRects(IntPtr hdc, int x, int y, int arcWidth, int width, int height, int arcHeight) { GraphicsPath path = this.mOptionState == 1 ? new GraphicsPath() : this.mOutlinePath; path.Reset(); path.AddRectangle(new Rectangle(x, y, width, height)); if (this.mOutlinePath != null && this.mOutlinePath != path) this.mOutlinePath.Dispose(); this.mOutlinePath = path; }
         protected void RoundRects_Designed(IntPtr hdc, int x, int y, int arcWidth, int width, int height, int arcHeight) { }
         /// <summary>
         /// This changes the shared pen in place, so everything drawing with it afterwards gets this
@@ -129,13 +129,13 @@ namespace CalnoRix
                 base.OnPaintBackground(e);
 
 
-            SetupNewGraphicsPath(ref mx, mBorderSize);
+            SetupNewGraphicsPath(ref mOutlinePath, mBorderSize);
 
             // A new brush and pen are made on every paint and disposed right after use.
             Drawing_Brush = new SolidBrush(mBackColor);
             Drawing_Pen = new Pen(mBorderColor, mBorderWidth);
-            e.Graphics.FillPath(Drawing_Brush, mx);
-            e.Graphics.DrawPath(Drawing_Pen, mx);
+            e.Graphics.FillPath(Drawing_Brush, mOutlinePath);
+            e.Graphics.DrawPath(Drawing_Pen, mOutlinePath);
             Drawing_Brush.Dispose();
             Drawing_Pen.Dispose();
         }
@@ -220,7 +220,7 @@ namespace CalnoRix
         {
             if (disposing == true)
             {
-                if (mx != null) mx.Dispose();
+                if (mOutlinePath != null) mOutlinePath.Dispose();
             }
             base.Dispose(disposing);
             base.Focus();
