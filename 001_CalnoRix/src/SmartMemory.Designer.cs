@@ -49,8 +49,8 @@ namespace CalnoRix
             private readonly SmartMemory m_Owner;
             private readonly Timer m_AlarmTimer = new Timer { Interval = 1000 };
             private readonly Timer m_StorageTimer = new Timer { Interval = 1000 };
-            private Panel m_Label1;
-            private Label m_Label1Lab;
+            private Panel m_InfoPanel;
+            private Label m_InfoLabel;
             private bool m_SDAttached;
             private bool m_FDAttached;
 
@@ -67,30 +67,30 @@ namespace CalnoRix
                 m_StorageTimer.Tick += delegate { DetectExternalStorage(); };
             }
 
-            public Timer GetTimer() { return m_AlarmTimer; }
-            public Timer GetTimer1() { return m_StorageTimer; }
+            public Timer GetAlarmTimer() { return m_AlarmTimer; }
+            public Timer GetStorageTimer() { return m_StorageTimer; }
 
             /// <summary>The panel showing the figures on the parent window.</summary>
-            public Panel GetLabel1()
+            public Panel GetInfoPanel()
             {
-                if (m_Label1 == null)
+                if (m_InfoPanel == null)
                 {
-                    m_Label1Lab = new Label { Dock = DockStyle.Fill, ForeColor = Color.White, BackColor = Color.Black };
-                    m_Label1 = new Panel { Size = new Size(260, 160), Location = new Point(-100, -100) };
-                    m_Label1.Controls.Add(m_Label1Lab);
+                    m_InfoLabel = new Label { Dock = DockStyle.Fill, ForeColor = Color.White, BackColor = Color.Black };
+                    m_InfoPanel = new Panel { Size = new Size(260, 160), Location = new Point(-100, -100) };
+                    m_InfoPanel.Controls.Add(m_InfoLabel);
                 }
-                if (m_Owner.mParentWindow != null && m_Label1.Parent != m_Owner.mParentWindow)
+                if (m_Owner.mParentWindow != null && m_InfoPanel.Parent != m_Owner.mParentWindow)
                 {
-                    m_Owner.mParentWindow.Controls.Add(m_Label1);
-                    m_Label1.BringToFront();
+                    m_Owner.mParentWindow.Controls.Add(m_InfoPanel);
+                    m_InfoPanel.BringToFront();
                 }
-                return m_Label1;
+                return m_InfoPanel;
             }
 
-            public Label GetLabel1Lab()
+            public Label GetInfoLabel()
             {
-                GetLabel1();
-                return m_Label1Lab;
+                GetInfoPanel();
+                return m_InfoLabel;
             }
 
             /// <summary>Reads program memory (physical memory), the object store and the external storage.</summary>
@@ -154,7 +154,7 @@ namespace CalnoRix
             {
                 m_AlarmTimer.Dispose();
                 m_StorageTimer.Dispose();
-                if (m_Label1 != null) m_Label1.Dispose();
+                if (m_InfoPanel != null) m_InfoPanel.Dispose();
             }
         }
     }

@@ -95,10 +95,10 @@ namespace CalnoRix
                 text += "Available External\n" + "   SD_Card: " + Convert.ToString(SD_Drive_FreeBytes) + " bytes\n"
                     + "   Flash Disk: " + Convert.ToString(FD_Drive_FreeBytes) + " bytes";
 
-            mHelper.GetLabel1Lab().Text = text;
+            mHelper.GetInfoLabel().Text = text;
         }
 
-        public void MemoryStatusInfomationShow(ScreenPosition position) { mHelper.GetLabel1().Location = position; MemoryStatusInfomationShow(); }
+        public void MemoryStatusInfomationShow(ScreenPosition position) { mHelper.GetInfoPanel().Location = position; MemoryStatusInfomationShow(); }
 
         public void MemoryStatusInfomationClose_Internel()
         {
@@ -113,15 +113,15 @@ namespace CalnoRix
         /// <summary>
         /// The label is moved off-screen rather than hidden.
         /// </summary>
-        public void MemoryStatusInfomationClose() { mHelper.GetLabel1().Location = new Point(-100, -100); }
+        public void MemoryStatusInfomationClose() { mHelper.GetInfoPanel().Location = new Point(-100, -100); }
         /// <summary>
         /// Alarm checking and storage detection use separate timers, so starting or stopping one
         /// leaves the other running as it was.
         /// </summary>
-        public void StartProMemoryAlarm() { mHelper.GetTimer().Start(); }
-        public void StopProMemoryAlarm() { mHelper.GetTimer().Stop(); }
-        public void ExtStorageDetectionStart() { mHelper.GetTimer1().Start(); }
-        public void ExtStorageDetectionStop() { mHelper.GetTimer1().Stop(); }
+        public void StartProMemoryAlarm() { mHelper.GetAlarmTimer().Start(); }
+        public void StopProMemoryAlarm() { mHelper.GetAlarmTimer().Stop(); }
+        public void ExtStorageDetectionStart() { mHelper.GetStorageTimer().Start(); }
+        public void ExtStorageDetectionStop() { mHelper.GetStorageTimer().Stop(); }
 
     }
 }
