@@ -454,7 +454,7 @@ namespace CalnoRix
 			m_SerialPort.PortName = PortNo.ToString();
 			m_PortNo = PortNo;
 
-			m_SerialPort.BaudRate = (int)Enum.Parse(typeof(BaudRate), BaudRate.ToString(), false); ;
+			m_SerialPort.BaudRate = (int)Enum.Parse(typeof(BaudRate), BaudRate.ToString(), false);
 			m_Buad_Rate = BaudRate;
 
 			m_IsOpen = m_SerialPort.IsOpen;
