@@ -85,7 +85,7 @@ namespace CalnoRix
             Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
             setupForegroundGraphics(ref rect);
 
-            Font font; SizeF textSize; ;
+            Font font; SizeF textSize;
             font = new Font("Arial", 10, FontStyle.Regular);
             textSize = dcv.MeasureString(text, font);
             dcv.DrawString(Convert.ToString(text), font, Brushes.White, (Width - textSize.Width) / 2, (Height - textSize.Height) / 2);
